@@ -1,0 +1,6 @@
+using System;
+
+namespace SearchTextFilePro.Licensing
+{
+    public class IsolatedStorageFileNotDeletedException : Exception { }
+}

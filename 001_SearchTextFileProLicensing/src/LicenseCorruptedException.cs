@@ -1,0 +1,9 @@
+using System;
+
+namespace SearchTextFilePro.Licensing
+{
+    public class LicenseCorruptedException : Exception
+    {
+        public LicenseCorruptedException(Exception innerException) : base(null, innerException) { }
+    }
+}
