@@ -408,7 +408,7 @@ namespace SearchTextFilePro.Licensing
         private static string GetCurrentOsVersion()
         {
             OperatingSystem os = Environment.OSVersion;
-            return string.Format("{0} {1}.{2} {3}", os.Platform, os.Version.Major, os.Version.MajorRevision, os.ServicePack);
+            return string.Format("{0} {1}.{2} {3}", os.Platform, os.Version.Major, os.Version.Minor, os.ServicePack);
         }
 
         public static LicensingWS CreateLicensingWSProxy(string licensingWSEndpoint)
