@@ -1,5 +1,3 @@
-using Microsoft.WindowsAPICodePack.Taskbar;
-
 namespace SearchTextFilePro
 {
     /// <summary>

@@ -44,11 +44,10 @@ namespace SearchTextFilePro
 			_thread.Name = this.GetType().FullName + " AsyncThread";
 			// A background thread does not keep the process alive once the forms close.
 			_thread.IsBackground = true;
-			_thread.Start();
-
-			// The busy flag is raised only after the thread starts, so two quick calls from
-			// different threads can both pass the check above.
+			// The busy flag is raised before the thread starts, so a short task cannot clear it
+			// before it is set.
 			_isBusy = true;
+			_thread.Start();
 		}
 		public virtual void CancelAsync()
 		{

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SearchTextFilePro.Resources;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Reflection;
 
 namespace SearchTextFilePro
@@ -259,6 +258,9 @@ namespace SearchTextFilePro
 
         private IEnumerable<HtmlElement> EnumerateMatches()
         {
+            // A WebBrowser without an engine (Mono) has no Document: there are no spans to visit.
+            if (webBrowser.Document == null)
+                yield break;
             var spans = webBrowser.Document.GetElementsByTagName("span");
             for (int i = 0; i < spans.Count; i++)
             {

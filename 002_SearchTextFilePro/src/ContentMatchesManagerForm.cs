@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 
 using SearchTextFilePro.Properties;
 using SearchTextFilePro.Resources;
-using ShellClasses;
 
 namespace SearchTextFilePro {
     public class ContentMatchesManagerForm : System.Windows.Forms.Form, IHasToolStrip {
@@ -724,7 +723,7 @@ namespace SearchTextFilePro {
                 // Always recreate the group tables
                 _matchedLineGroupsShowText = new Dictionary<int, ListViewGroup>();
                 _matchedLineGroupsHideText = new Dictionary<int, ListViewGroup>();
-                _matchedTextGroups = new Dictionary<string, ListViewGroup>(contentPatternCaseSensitive ? StringComparer.InvariantCultureIgnoreCase : StringComparer.InvariantCulture);
+                _matchedTextGroups = new Dictionary<string, ListViewGroup>(contentPatternCaseSensitive ? StringComparer.InvariantCulture : StringComparer.InvariantCultureIgnoreCase);
 
                 _showReplacementTexts = showReplacementTexts;
 

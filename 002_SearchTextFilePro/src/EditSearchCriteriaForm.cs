@@ -467,6 +467,13 @@ namespace SearchTextFilePro
 				panelEditSearchCriteriaFormContainer.Controls[0] );
 		}
 
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			// Mono's ShowDialog disables every other open form, the hosted sub-form included.
+			panelEditSearchCriteriaFormContainer.Controls[0].Enabled = true;
+		}
+
 		//*********************************************************************
 		//  Method: btnOK_Click()
 		//

@@ -497,7 +497,7 @@ namespace SearchTextFilePro
                                     currentMatchIndex = currentMatchSetIndex;
                                     // Here progress counts matches consumed rather than lines
                                     // read, so ItemsToBeExported should be the match count.
-                                    ReportProgress(currentMatchIndex + 1);
+                                    ReportProgress(currentMatchIndex);
                                 }
                             }
                             else

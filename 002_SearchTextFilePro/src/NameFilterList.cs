@@ -79,12 +79,12 @@ namespace SearchTextFilePro
                     }
                     if (false == validForFilter)
                     {
-                        if (NameFilterBehaviour.Include == filter.Behaviour)
+                        if (NameFilterBehaviour.Search == filter.Behaviour)
                             return false;
                     }
                     else
                     {
-                        if (NameFilterBehaviour.Exclude == filter.Behaviour)
+                        if (NameFilterBehaviour.Skip == filter.Behaviour)
                             return false;
                     }
                 }

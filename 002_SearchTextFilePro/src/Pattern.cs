@@ -236,15 +236,14 @@ namespace SearchTextFilePro
                 // general rule would give ^.*\..*$, which requires a dot.
                 if (wildCardstring == "*.*")
                     return "^.*$";
-                // The order matters: dots are escaped before '*' becomes ".*", otherwise the
-                // inserted dots would be escaped too. For example, "*.txt" becomes ^.*\.txt$ and
+                // The order matters: the whole text is escaped before '*' becomes ".*", otherwise
+                // the inserted dots would be escaped too. For example, "*.txt" becomes ^.*\.txt$ and
                 // "a?c" becomes ^a.c$.
                 return
                     "^" +
-                    wildCardstring.
-                        Replace(".", "\\.").
-                        Replace("*", ".*").
-                        Replace("?", ".")
+                    Regex.Escape(wildCardstring).
+                        Replace("\\*", ".*").
+                        Replace("\\?", ".")
                     + "$";
             }
 

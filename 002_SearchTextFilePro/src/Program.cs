@@ -269,7 +269,7 @@ namespace SearchTextFilePro
             // startup check passes null.
             if (!isNewVersionAvailable && newVersionNotAvailableMessage != null)
             {
-                UIHelpers.GiveFeedback(newVersionNotAvailableMessage, newVersionDownloadUrl, owner);
+                UIHelpers.GiveFeedback(newVersionNotAvailableMessage, Application.ProductName, owner);
             }
 
             if (isNewVersionAvailable && UIHelpers.Confirm(String.Format(GlobalStrings.strAskDownloadNewVersion, newVersion), null, true, owner))
@@ -283,7 +283,7 @@ namespace SearchTextFilePro
                 }
                 catch (Exception ex)
                 {
-                    UIHelpers.ShowErrorMessageBox(owner, String.Format(GlobalStrings.strUnableToOpenUrl, newVersionDownloadUrl, ex.Message));
+                    UIHelpers.ShowErrorMessageBox(owner, String.Format(GlobalStrings.strUnableToOpenUrl, Environment.Is64BitProcess ? newVersionDownloadUrl64Bit : newVersionDownloadUrl, ex.Message));
                 }
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
+using System.Text;
 
 namespace SearchTextFilePro
 {
@@ -21,6 +22,7 @@ namespace SearchTextFilePro
         /// casing cannot be added twice; AddReplacement throws on a duplicate path.
         /// </summary>
         private Dictionary<string, List<ContentMatchInfo>> _replacements = new Dictionary<string, List<ContentMatchInfo>>(StringComparer.OrdinalIgnoreCase);
+        private Dictionary<string, Encoding> _fileEncodings = new Dictionary<string, Encoding>(StringComparer.OrdinalIgnoreCase);
         private bool _createBackupFile;
         private string _backupFileExtension;
         private string _currentFile;
@@ -90,9 +92,10 @@ namespace SearchTextFilePro
             _backupFileExtension = backupFileExtension;
         }
 
-        public void AddReplacement(string fileName, List<ContentMatchInfo> contentMatches)
+        public void AddReplacement(string fileName, List<ContentMatchInfo> contentMatches, Encoding fileEncoding = null)
         {
             _replacements.Add(fileName, contentMatches);
+            _fileEncodings[fileName] = fileEncoding;
         }
 
         protected override void DoTask()
@@ -123,12 +126,17 @@ namespace SearchTextFilePro
 
             try
             {
-                using (StreamReader sr = new StreamReader(fileName, true))
+                // The file is read in the encoding its search used (UTF-8 when none is known), and
+                // a byte order mark overrides it, as in the search.
+                Encoding fileEncoding;
+                _fileEncodings.TryGetValue(fileName, out fileEncoding);
+                using (StreamReader sr = new StreamReader(fileName, fileEncoding == null || fileEncoding is UTF8Encoding ? new UTF8Encoding(false) : fileEncoding, true))
                 {
+                    // Peeking detects the byte order mark before the writer takes the reader's
+                    // encoding, which keeps the rewritten file in the same encoding.
+                    sr.Peek();
                     using (StreamWriter sw = new StreamWriter(tmpFile, false, sr.CurrentEncoding))
                     {
-                        // Detecting the encoding from the byte order mark and reusing it for the
-                        // writer keeps the rewritten file in the same encoding.
                         ExecuteReplacements(matches, sr, sw);
 
                         sw.Close();

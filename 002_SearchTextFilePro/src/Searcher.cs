@@ -35,13 +35,15 @@ namespace SearchTextFilePro
 				List<Pattern> skipPatterns = new List<Pattern>();
 				foreach (NameFilter filter in filters)
 				{
+					// An exact name filter matches the whole name, not a part of it.
+					Pattern pattern = filter.Pattern.Type == PatternType.ExactMatch ? new Pattern(PatternType.RegularExpression, "^" + Regex.Escape(filter.Pattern.Expression) + "$") : filter.Pattern;
 					switch (filter.Behaviour)
 					{
 						case NameFilterBehaviour.Search:
-							searchPatterns.Add(filter.Pattern);
+							searchPatterns.Add(pattern);
 							break;
 						case NameFilterBehaviour.Skip:
-							skipPatterns.Add(filter.Pattern);
+							skipPatterns.Add(pattern);
 							break;
 					}
 				}

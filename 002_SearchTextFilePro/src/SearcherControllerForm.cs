@@ -330,8 +330,10 @@ namespace SearchTextFilePro
                     WriteLog(GlobalStrings.strProcessStarted);
                 };
 
-            _searcher.ContentMatchFound += _searcher_ContentMatchFound;
-            _searcher.FileMatchFound += _searcher_FileMatchFound;
+            // These two change the results list, so they run on the UI thread: Mono's X11 driver
+            // crashes when the search thread changes it while the UI thread paints.
+            _searcher.ContentMatchFound += (s, e) => this.Invoke(new ContentMatchFoundHandler(_searcher_ContentMatchFound), s, e);
+            _searcher.FileMatchFound += (s, e) => this.Invoke(new FileMatchFoundHandler(_searcher_FileMatchFound), s, e);
             _searcher.EndFileSearch += delegate(Searcher s, EndFileSearchEventArgs e)
                 {
                     // Once a file is finished, its item can be opened in the matches dialogs

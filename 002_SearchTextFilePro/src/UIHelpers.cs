@@ -22,7 +22,7 @@ namespace SearchTextFilePro
         /// </summary>
         /// <param name="caption">User defined caption, can be any string</param>
         /// <returns>A clean, normalized messagebox caption</returns>
-        public static string NormalizeCaption(string caption)
+        public static string NormalizeCaption(this string caption)
         {
             if (!string.IsNullOrWhiteSpace(caption))
             {
@@ -456,6 +456,11 @@ namespace SearchTextFilePro
             {
                 get { return _item; }
                 set { _item = value; }
+            }
+
+            public ListStructItem(T? item)
+                : this(item, null)
+            {
             }
 
             public ListStructItem(T? item, string nullItemDescription)

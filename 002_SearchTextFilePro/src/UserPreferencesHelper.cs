@@ -260,7 +260,7 @@ namespace SearchTextFilePro
         {
             lock (_criticalSection)
             {
-                using (StreamWriter sw = IsolatedStorageHelper.CreateStreamWriter(UserPreferencesFileName, UserPreferencesFileNameEncoding))
+                using (StreamWriter sw = IsolatedStorageHelper.CreateStreamWriter(UserPreferencesFileName, UserPreferencesFileNameEncoding, IsolatedStorageHelper.Store.User))
                 {
                     sw.WriteLine("{0}={1}", ShowButtonLabels_Name, _showButtonLabels);
                     sw.WriteLine("{0}={1}", GroupResults_Name, _groupResults);
@@ -296,10 +296,10 @@ namespace SearchTextFilePro
 
             // With no file yet, defaults are used; the existence check is repeated under the lock
             // in case another thread created the file.
-            if (!IsolatedStorageHelper.Exists(UserPreferencesFileName))
+            if (!IsolatedStorageHelper.Exists(UserPreferencesFileName, IsolatedStorageHelper.Store.User))
             {
                 lock (_criticalSection)
-                    if ((_instance == null) && !IsolatedStorageHelper.Exists(UserPreferencesFileName))
+                    if ((_instance == null) && !IsolatedStorageHelper.Exists(UserPreferencesFileName, IsolatedStorageHelper.Store.User))
                         _instance = new UserPreferencesHelper();
                 return;
             }
@@ -310,23 +310,23 @@ namespace SearchTextFilePro
             // a complete file.
             if ((_userPreferencesFileCorrupted == true))
                 lock (_criticalSection)
-                    if ((_userPreferencesFileCorrupted == true) && IsolatedStorageHelper.TryDeleteFile(UserPreferencesFileName))
+                    if ((_userPreferencesFileCorrupted == true) && IsolatedStorageHelper.TryDeleteFile(UserPreferencesFileName, IsolatedStorageHelper.Store.User))
                         _instance = new UserPreferencesHelper();
         }
 
         private static bool TryGetInstance()
         {
-            if ((_instance == null) && IsolatedStorageHelper.Exists(UserPreferencesFileName))
+            if ((_instance == null) && IsolatedStorageHelper.Exists(UserPreferencesFileName, IsolatedStorageHelper.Store.User))
                 lock (_criticalSection)
                     if (_instance == null)
-                        using (StreamReader sr = IsolatedStorageHelper.CreateStreamReader(UserPreferencesFileName, UserPreferencesFileNameEncoding))
+                        using (StreamReader sr = IsolatedStorageHelper.CreateStreamReader(UserPreferencesFileName, UserPreferencesFileNameEncoding, IsolatedStorageHelper.Store.User))
                         {
                             _instance = new UserPreferencesHelper(sr);
                             sr.Close();
                             // A corrupted file is deleted straight after loading, but the
                             // partially read values stay in use.
                             if ((_userPreferencesFileCorrupted == true))
-                                IsolatedStorageHelper.TryDeleteFile(UserPreferencesFileName);
+                                IsolatedStorageHelper.TryDeleteFile(UserPreferencesFileName, IsolatedStorageHelper.Store.User);
                         }
 
             return _instance != null;
@@ -361,7 +361,7 @@ namespace SearchTextFilePro
         {
             lock (_criticalSection)
             {
-                if (IsolatedStorageHelper.Exists(UserPreferencesFileName) && !IsolatedStorageHelper.TryDeleteFile(UserPreferencesFileName))
+                if (IsolatedStorageHelper.Exists(UserPreferencesFileName, IsolatedStorageHelper.Store.User) && !IsolatedStorageHelper.TryDeleteFile(UserPreferencesFileName, IsolatedStorageHelper.Store.User))
                     return false;
 
                 _instance = null;
