@@ -216,6 +216,8 @@ namespace SearchTextFilePro
             this.lblTestResultPlaceHolder.Size = new System.Drawing.Size(77, 21);
             this.lblTestResultPlaceHolder.TabIndex = 3;
             this.lblTestResultPlaceHolder.Text = "(test result)";
+            // Mono draws no text in a bordered AutoSize label through TextRenderer.
+            this.lblTestResultPlaceHolder.UseCompatibleTextRendering = true;
             // 
             // btnTryMatch
             // 

@@ -621,7 +621,7 @@ namespace SearchTextFilePro
             this.editReplacementExpressionUserControl.MinimumSize = new System.Drawing.Size(304, 161);
             this.editReplacementExpressionUserControl.Name = "editReplacementExpressionUserControl";
             this.editReplacementExpressionUserControl.ReplacementExpression = "";
-            this.editReplacementExpressionUserControl.ReplacementExpressionInfoTextBackground = System.Drawing.SystemColors.Window;
+            this.editReplacementExpressionUserControl.ReplacementExpressionInfoTextBackground = System.Drawing.SystemColors.Control;
             this.editReplacementExpressionUserControl.ReplacementExpressionInfoTextBorderStyle = System.Windows.Forms.BorderStyle.None;
             this.editReplacementExpressionUserControl.Size = new System.Drawing.Size(366, 220);
             this.editReplacementExpressionUserControl.TabIndex = 9;

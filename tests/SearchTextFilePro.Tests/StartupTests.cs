@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SearchTextFilePro.Licensing;
+using SearchTextFilePro.Resources;
+using Xunit;
+using StandIn = LicensingWSStandIn.LicensingWSStandIn;
+
+namespace SearchTextFilePro.Tests
+{
+    public class StartupTests
+    {
+        private const string DownloadUrl = "http://localhost:56420/download/new.zip";
+        private const string DownloadUrl64Bit = "http://localhost:56420/download/new64.zip";
+
+        // Runs the action while a timer answers each message box it shows; gives back their
+        // captions and texts.
+        private static List<string> AnsweringMessageBoxes(DialogResult answer, Action action)
+        {
+            var shown = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        shown.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        private static void WithStandIn(string latestVersion, Action action)
+        {
+            var standIn = new StandIn(latestVersion, DownloadUrl, DownloadUrl64Bit);
+            standIn.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                standIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void StartChecksTheLicenseAndTheUpdatesBehindTheSplashScreenAskingToRegisterAfterTheFirstDay()
+        {
+            List<string> shown = AnsweringMessageBoxes(DialogResult.No, () => WithStandIn("1.0", () =>
+                typeof(Program).GetMethod("CheckLicenseAndNewVersion", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null })));
+
+            Assert.Equal(LicenseVerifier.Now.Subtract(LicenseVerifier.InstallationDate).TotalDays > 1 ? 1 : 0, shown.Count);
+            Assert.Empty(Application.OpenForms.OfType<SplashScreenForm>());
+        }
+
+        [Fact]
+        public void TheLicensingInfoShowsTheEvaluationDaysLeftAndExpiryBeforeTheLastDay()
+        {
+            Assert.False(LicenseVerifier.IsProductRegistered);
+            Assert.StartsWith(AboutBoxStrings.strEvaluationVersion, AboutBox.LicensingInfo);
+            Assert.Contains(String.Format(AboutBoxStrings.strDaysLeft, LicenseVerifier.LicenseDurationDaysLeft), AboutBox.LicensingInfo);
+
+            // Half a day after expiry the days left still count 1: the info must say expired.
+            FieldInfo installationDate = typeof(LicenseVerifier).GetField("_installationDate", BindingFlags.NonPublic | BindingFlags.Static);
+            installationDate.SetValue(null, LicenseVerifier.Now.AddDays(-30.5));
+            try
+            {
+                Assert.Equal(1, LicenseVerifier.LicenseDurationDaysLeft);
+                Assert.Equal(AboutBoxStrings.strLicenseExpired, AboutBox.LicensingInfo);
+            }
+            finally
+            {
+                installationDate.SetValue(null, null);
+            }
+        }
+
+        [Fact]
+        public void ShowEulaShowsTheEulaReadOnly()
+        {
+            RichTextBox document = null;
+            string text = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    RtfViewerForm viewer = Application.OpenForms.OfType<RtfViewerForm>().FirstOrDefault();
+                    if (viewer == null)
+                        return;
+                    document = viewer.Controls.OfType<RichTextBox>().Single();
+                    text = document.Text;
+                    viewer.Close();
+                };
+                timer.Start();
+                RtfViewerForm.Show(Properties.Resources.EULARtf, "EULA", null);
+            }
+
+            Assert.True(document.ReadOnly);
+            Assert.Contains("LICENSE", text, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void RegistrationWithAWrongKeyIsRefusedLocally()
+        {
+            using (var form = new RegistrationForm())
+            {
+                form.Show();
+                form.Controls["txtLicenseeEmail"].Text = "someone@example.com";
+                form.Controls["txtRegistrationKey"].Text = "123-456-789-ABC-DEF";
+
+                List<string> shown = AnsweringMessageBoxes(DialogResult.OK, () => ((Button)form.Controls["btnRegister"]).PerformClick());
+
+                Assert.Single(shown);
+                Assert.EndsWith(RegistrationFormStrings.strInvalidRegistrationKey, shown[0]);
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.False(LicenseVerifier.IsProductRegistered);
+            }
+        }
+
+        [Fact]
+        public void TheLicensingServiceRefusesTheRegistrationWithItsReason()
+        {
+            WithStandIn("1.0", () =>
+            {
+                string reason;
+                Assert.False(LicenseVerifier.TryLogRegistration(Manager.GetLicensingWSEndPoint(), "someone@example.com", "123-456-789-ABC-DEF", out reason));
+                Assert.Equal(StandIn.RegistrationRefusedReason, reason);
+            });
+            Assert.False(LicenseVerifier.IsProductRegistered);
+        }
+
+        [Fact]
+        public void CheckForUpdatesTellsUpToDateOrOffersTheNewerVersion()
+        {
+            string newVersion = null, newVersionDownloadUrl, newVersionDownloadUrl64Bit;
+            bool available = true;
+
+            WithStandIn("1.0", () => available = Program.CheckNewVersionIfScheduled(out newVersion, out newVersionDownloadUrl, out newVersionDownloadUrl64Bit, true));
+            Assert.False(available);
+
+            WithStandIn("2.0", () => available = Program.CheckNewVersionIfScheduled(out newVersion, out newVersionDownloadUrl, out newVersionDownloadUrl64Bit, true));
+            Assert.True(available);
+            Assert.Equal("2.0", newVersion);
+
+            // The up-to-date message is captioned with the product, never with a download URL.
+            List<string> shown = AnsweringMessageBoxes(DialogResult.OK, () =>
+                Program.ManageNewVersionVerifierResult(false, "2.0", DownloadUrl, " ", SearcherControllerFormStrings.strProgramIsUpToDate, null));
+            Assert.Equal(new[] { AboutBox.AssemblyProduct + ": " + SearcherControllerFormStrings.strProgramIsUpToDate }, shown);
+        }
+
+        // Each of these ends in Program.Quit, with a message box and Environment.Exit, so the
+        // program runs in a child process and xdotool answers its message box.
+        [Theory]
+        [InlineData("/unregister")]
+        [InlineData("/restoreDefaults")]
+        [InlineData("one two")]
+        public void CommandLineSwitchesAndTooManyArgumentsQuit(string arguments)
+        {
+            using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(Program).Assembly.Location + "\" " + arguments) { UseShellExecute = false }))
+            using (Process answer = Process.Start(new ProcessStartInfo("xdotool", "search --sync --onlyvisible --name \"" + AboutBox.AssemblyProduct + "\" windowfocus --sync key Return") { UseShellExecute = false }))
+            {
+                Assert.True(program.WaitForExit(60000));
+                answer.WaitForExit(5000);
+                Assert.Equal(0, program.ExitCode);
+            }
+        }
+    }
+}
