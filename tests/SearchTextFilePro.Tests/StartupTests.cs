@@ -156,7 +156,8 @@ namespace SearchTextFilePro.Tests
         }
 
         // Each of these ends in Program.Quit, with a message box and Environment.Exit, so the
-        // program runs in a child process and xdotool answers its message box.
+        // program runs in a child process and xdotool answers its message box, captioned with
+        // the product name alone (other tests' windows add to it).
         [Theory]
         [InlineData("/unregister")]
         [InlineData("/restoreDefaults")]
@@ -164,10 +165,14 @@ namespace SearchTextFilePro.Tests
         public void CommandLineSwitchesAndTooManyArgumentsQuit(string arguments)
         {
             using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(Program).Assembly.Location + "\" " + arguments) { UseShellExecute = false }))
-            using (Process answer = Process.Start(new ProcessStartInfo("xdotool", "search --sync --onlyvisible --name \"" + AboutBox.AssemblyProduct + "\" windowfocus --sync key Return") { UseShellExecute = false }))
+            using (Process answer = Process.Start(new ProcessStartInfo("xdotool", "search --sync --onlyvisible --name \"^" + AboutBox.AssemblyProduct + "$\" windowfocus --sync key Return") { UseShellExecute = false }))
             {
-                Assert.True(program.WaitForExit(60000));
-                answer.WaitForExit(5000);
+                bool exited = program.WaitForExit(60000);
+                if (!exited)
+                    program.Kill();
+                if (!answer.WaitForExit(5000))
+                    answer.Kill();
+                Assert.True(exited);
                 Assert.Equal(0, program.ExitCode);
             }
         }

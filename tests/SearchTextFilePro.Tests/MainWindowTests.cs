@@ -1,0 +1,406 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SearchTextFilePro.Resources;
+using Xunit;
+
+namespace SearchTextFilePro.Tests
+{
+    /// <summary>
+    /// The main window's jobs, driven through the real SearcherControllerForm's own handlers on a
+    /// temporary folder tree. Message boxes and dialogs are answered from a timer.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "MainWindowTests-" + Guid.NewGuid());
+        private readonly Queue<Tuple<Func<Form, bool>, Action<Form>>> _answers = new Queue<Tuple<Func<Form, bool>, Action<Form>>>();
+        private readonly HashSet<Form> _answered = new HashSet<Form>();
+        private readonly Timer _answerTimer = new Timer { Interval = 50 };
+        private SearcherControllerForm _form;
+
+        public MainWindowTests()
+        {
+            Write(@"docs/one.txt", "hello world\nHello again\n");
+            Write(@"docs/sub/two.txt", "say hello\n");
+            Write(@"docs/sub/three.txt", "nothing\n");
+            Write(@"src/main.txt", "hello code\n");
+            Write(@"src/app.log", "hello log\n");
+            _answerTimer.Tick += AnswerTick;
+            _answerTimer.Start();
+        }
+
+        public void Dispose()
+        {
+            _answerTimer.Dispose();
+            if (_form != null)
+            {
+                // The form listens to the static preferences event for its whole life.
+                UserPreferencesHelper.UserPreferencesChanged -= (UserPreferencesChangedHandler)Delegate.CreateDelegate(typeof(UserPreferencesChangedHandler), _form, "UserPreferencesHelper_UserPreferencesChanged");
+                _form.Dispose();
+            }
+            Directory.Delete(_root, true);
+        }
+
+        private void Write(string name, string text)
+        {
+            string path = Path.Combine(_root, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        #region answering dialogs
+
+        // Queues a click on the button captioned buttonText of the next new form that shows one.
+        private void Click(string buttonText, Action<Form> before = null)
+        {
+            Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+            _answers.Enqueue(Tuple.Create<Func<Form, bool>, Action<Form>>(f => !open.Contains(f) && FindButton(f, buttonText) != null, f => { if (before != null) before(f); FindButton(f, buttonText).PerformClick(); }));
+        }
+
+        // Queues closing the next form of type T.
+        private void Close<T>(Action<T> before) where T : Form
+        {
+            _answers.Enqueue(Tuple.Create<Func<Form, bool>, Action<Form>>(f => f is T, f => { before((T)f); f.Close(); }));
+        }
+
+        private static Button FindButton(Control control, string text)
+        {
+            foreach (Control child in control.Controls)
+            {
+                Button button = child as Button ?? FindButton(child, text);
+                if (button != null && button.Text.Replace("&", "") == text)
+                    return button;
+            }
+            return null;
+        }
+
+        private void AnswerTick(object sender, EventArgs e)
+        {
+            if (_answers.Count == 0)
+                return;
+            Form[] forms;
+            try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
+            catch (InvalidOperationException) { return; }
+            foreach (Form form in forms.Where(f => f.Visible && f.IsHandleCreated && !_answered.Contains(f)))
+            {
+                if (!_answers.Peek().Item1(form))
+                    continue;
+                _answered.Add(form);
+                Action<Form> answer = _answers.Dequeue().Item2;
+                // A message box of the search's completion runs on the search's thread.
+                form.BeginInvoke(new Action(() => answer(form)));
+                return;
+            }
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(stopwatch.Elapsed < TimeSpan.FromSeconds(60), "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        #endregion
+
+        #region driving the form
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        private static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private ListView Results { get { return Get<ListView>(_form, "resultsListView"); } }
+
+        private string Log { get { return Get<TextBox>(Get<LogUserControl>(_form, "logUserControl"), "txtLog").Text; } }
+
+        private SearchCriteria Criteria(string content)
+        {
+            SearchCriteria criteria = new SearchCriteria(false);
+            criteria.PathsToSearch.Add(_root);
+            criteria.FileNameFilters.Add(new NameFilter(new Pattern(PatternType.FileSystemNamePattern, "*.txt"), NameFilterBehaviour.Search));
+            criteria.ContentPattern = new Pattern(PatternType.ExactMatch, content);
+            return criteria;
+        }
+
+        // Opens the main window with the criteria defined, as the simple form hands them over.
+        private void OpenWindow(string content = "hello")
+        {
+            _form = new SearcherControllerForm(Criteria(content));
+            _form.Show();
+        }
+
+        // Starts the search from the toolbar and waits for its completion message.
+        private void Search(string content = "hello")
+        {
+            OpenWindow(content);
+            Click("OK");
+            Call(_form, "btnStartProcess_Click", null, EventArgs.Empty);
+            WaitFor(() => _answers.Count == 0 && !Get<Searcher>(_form, "_searcher").IsBusy);
+            Application.DoEvents();
+        }
+
+        private ListViewItem Item(string name)
+        {
+            return Results.Items.Cast<ListViewItem>().Single(i => ((SearcherControllerForm.ListViewItemTag)i.Tag).MatchedFileInfo.Name == name);
+        }
+
+        #endregion
+
+        [Fact]
+        public void SearchListsTheMatchedFilesWithCountersLogAndCompletionMessage()
+        {
+            Search();
+
+            Assert.Equal(new[] { "main.txt", "one.txt", "two.txt" }, Results.Items.Cast<ListViewItem>().Select(i => ((SearcherControllerForm.ListViewItemTag)i.Tag).MatchedFileInfo.Name).OrderBy(n => n));
+            Assert.Equal("2", Item("one.txt").SubItems[Get<ColumnHeader>(_form, "columnHeaderMatchesCounter").Index].Text);
+            Assert.Equal(string.Format(SearcherControllerFormStrings.strStatusLabelFilesMatched, 3), Get<ToolStripStatusLabel>(_form, "lblFilesMatchedCounter").Text);
+            // The entries came from the search's thread, in order, and the completion message was answered.
+            Assert.StartsWith(GlobalStrings.strProcessStarted + Environment.NewLine + GlobalStrings.strProcessCompletedSuccessfully, Log);
+        }
+
+        [Fact]
+        public void AbortingALongSearchStopsItAndSaysSo()
+        {
+            for (int i = 0; i < 300; i++)
+                Write("long/" + i + ".txt", new string('x', 100000) + "\nhello\n");
+            OpenWindow();
+            Click("Yes");
+            Click("OK");
+            Call(_form, "StartProcess");
+            Call(_form, "btnAbortProcess_Click", null, EventArgs.Empty);
+            WaitFor(() => _answers.Count == 0 && !Get<Searcher>(_form, "_searcher").IsBusy);
+            Application.DoEvents();
+
+            Assert.True(Get<Searcher>(_form, "_searcher").FilesScannedCounter < 300);
+            Assert.Contains(GlobalStrings.strProcessAbortedByUser, Log);
+        }
+
+        [Fact]
+        public void CheckCommandsAndDiscardsChangeTheListAndTheCounters()
+        {
+            Search();
+            Call(_form, "SetCheckState", ListViewItemsAction.CheckAll);
+            Assert.Equal(3, Results.CheckedItems.Count);
+            Call(_form, "SetCheckState", ListViewItemsAction.UnCheckAll);
+            Assert.Empty(Results.CheckedItems);
+            Item("one.txt").Checked = true;
+            Call(_form, "SetCheckState", ListViewItemsAction.InvertCheckState);
+            Call(_form, "SetCheckState", ListViewItemsAction.SelectChecked);
+            Assert.Equal(new[] { "main.txt", "two.txt" }, Results.SelectedItems.Cast<ListViewItem>().Select(i => i.SubItems[Get<ColumnHeader>(_form, "columnHeaderFileName").Index].Text).OrderBy(n => n));
+
+            Call(_form, "SetCheckState", ListViewItemsAction.RemoveChecked);
+            Assert.Single(Results.Items);
+            Results.Items[0].Selected = true;
+            Click("OK");
+            Call(_form, "resultsMenuItemRemoveFromList_Click", null, EventArgs.Empty);
+
+            Assert.Empty(Results.Items);
+            Assert.Equal(string.Format(SearcherControllerFormStrings.strStatusLabelFilesMatched, "3 - 3 = 0"), Get<ToolStripStatusLabel>(_form, "lblFilesMatchedCounter").Text);
+        }
+
+        [Fact]
+        public void SortingByAColumnMarksItsHeaderAndUnmarksThePreviousOne()
+        {
+            Search();
+            ColumnHeader index = Get<ColumnHeader>(_form, "columnHeaderResultIndex");
+            ColumnHeader fileName = Get<ColumnHeader>(_form, "columnHeaderFileName");
+            Assert.EndsWith("\u25B2", index.Text);
+
+            Call(_form, "resultsListView_ColumnClick", null, new ColumnClickEventArgs(fileName.Index));
+            Assert.EndsWith(" \u25B2", fileName.Text);
+            Assert.DoesNotContain("\u25B2", index.Text);
+            Assert.Equal("main.txt", Results.Items[0].SubItems[fileName.Index].Text);
+
+            Call(_form, "resultsListView_ColumnClick", null, new ColumnClickEventArgs(fileName.Index));
+            Assert.EndsWith(" \u25BC", fileName.Text);
+            Assert.Equal("two.txt", Results.Items[0].SubItems[fileName.Index].Text);
+        }
+
+        [Fact]
+        public void GroupResultsTogglesTheFolderGroups()
+        {
+            Search();
+            bool grouped = UserPreferencesHelper.GroupResults;
+            try
+            {
+                Call(_form, "btnGroupResults_Click", null, EventArgs.Empty);
+                Assert.Equal(!grouped, Results.ShowGroups);
+                Call(_form, "btnGroupResults_Click", null, EventArgs.Empty);
+                Assert.Equal(grouped, Results.ShowGroups);
+                Assert.Equal(3, Results.Groups.Count);
+            }
+            finally
+            {
+                UserPreferencesHelper.GroupResults = grouped;
+            }
+        }
+
+        [Fact]
+        public void CopyFullPathPutsTheSelectedPathsOnTheClipboard()
+        {
+            Search();
+            Item("two.txt").Selected = true;
+            Call(_form, "CopySelectedFilesPath");
+            Assert.Equal(Path.Combine(_root, "docs", "sub", "two.txt") + Environment.NewLine, Clipboard.GetText());
+        }
+
+        [Fact]
+        public void OpenFileWithoutADesktopOffersTheFolderThenReportsThatItCannotBeLocated()
+        {
+            Search();
+            Item("main.txt").Selected = true;
+            Click("Yes");
+            Click("OK");
+            Call(_form, "OpenFile");
+            Assert.Empty(_answers);
+        }
+
+        [Fact]
+        public void ShowMatchesDetailsListsTheSelectedFilesMatchesReadOnly()
+        {
+            Search();
+            Item("one.txt").Selected = true;
+            int shown = -1;
+            Click("Close", f => shown = Get<ListView>(f, "matchesListView").Items.Count);
+            Call(_form, "ManageContentMatches", false);
+            Assert.Equal(2, shown);
+        }
+
+        [Fact]
+        public void BrowseMatchesOpensTheBrowserOnTheSelectedFile()
+        {
+            Search();
+            Item("one.txt").Selected = true;
+            string shown = null;
+            Close<ContentMatchesBrowserForm>(f => shown = Get<TextBox>(f, "txtFileName").Text);
+            Call(_form, "OpenContentMatchesBroswer");
+            Assert.Equal(Path.Combine(_root, "docs", "one.txt"), shown);
+        }
+
+        [Fact]
+        public void ShowSummaryHandsTheCriteriaHtmlToTheSummaryDialog()
+        {
+            OpenWindow();
+            string html = null;
+            Click("Close", f => html = Get<string>(f, "_html"));
+            Call(_form, "mainMenuItemShowSearchCriteriaSummary_Click", null, EventArgs.Empty);
+            Assert.Equal(_form.CurrentSearchCriteria.AsHtml(), html);
+            Assert.Contains(_root, html);
+        }
+
+        [Fact]
+        public void ResetDropsTheCriteriaResultsAndLog()
+        {
+            Search();
+            Click("Yes");
+            Call(_form, "ResetSearchCriteria");
+            Assert.Null(_form.CurrentSearchCriteria);
+            Assert.False(Results.Visible);
+            Assert.Equal("", Log);
+        }
+
+        [Fact]
+        public void QuitAsksForConfirmation()
+        {
+            OpenWindow();
+            Click("No");
+            _form.Close();
+            Assert.False(_form.IsDisposed);
+            Click("Yes");
+            _form.Close();
+            Assert.True(_form.IsDisposed);
+        }
+
+        [Fact]
+        public void TheLogIsSavedToAFileAndCleared()
+        {
+            Search();
+            string file = Path.Combine(_root, "saved.log");
+            // In Mono's file dialog the file name is the editable combo box.
+            Click("Save", f => f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file);
+            Click("OK");
+            LogUserControl log = Get<LogUserControl>(_form, "logUserControl");
+            Call(log, "btnSaveLog_Click", null, EventArgs.Empty);
+            Assert.Equal(Log, File.ReadAllText(file));
+
+            Call(log, "btnClearLog_Click", null, EventArgs.Empty);
+            Assert.Equal("", Log);
+        }
+
+        [Fact]
+        public void EditButtonOfTheSimpleFormEditsTheContentFilterInTheTextDialog()
+        {
+            using (EditSearchCriteriaSimpleForm simpleForm = new EditSearchCriteriaSimpleForm())
+            {
+                simpleForm.DisplayedSearchCriteria = Criteria("hello");
+                simpleForm.Show();
+                string caption = null;
+                Click("OK", f => { caption = f.Text; ((EditTextDialog)f).DisplayedText += " a much longer text to search"; });
+                Call(simpleForm, "btnEditContentPattern_Click", null, EventArgs.Empty);
+
+                Assert.Equal("hello a much longer text to search", simpleForm.DisplayedSearchCriteria.ContentPattern.Expression);
+                Assert.StartsWith(EditSearchCriteriaSimpleFormStrings.strEditFileContentFilter + " - ", caption);
+            }
+        }
+
+        [Fact]
+        public void PreferencesDialogAndToolbarToggleApplyLabelsAndGroupingToTheWindow()
+        {
+            Search();
+            ToolStripItem saveLog = Get<ToolStrip>(Get<LogUserControl>(_form, "logUserControl"), "logToolStrip").Items[0];
+            bool labels = UserPreferencesHelper.ShowButtonLabels, grouped = UserPreferencesHelper.GroupResults;
+            try
+            {
+                using (SetPreferencesForm preferences = new SetPreferencesForm())
+                {
+                    Get<CheckBox>(preferences, "chkShowButtonsLabels").Checked = !labels;
+                    Get<CheckBox>(preferences, "chkGroupResults").Checked = !grouped;
+                    Call(preferences, "btnOK_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal(!labels, saveLog.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText);
+                Assert.Equal(!grouped, Results.ShowGroups);
+
+                // The tool strip's own context menu toggles the labels back.
+                Get<ToolStrip>(_form, "mainToolStrip").ContextMenu.MenuItems[0].PerformClick();
+                Assert.Equal(labels, saveLog.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText);
+            }
+            finally
+            {
+                UserPreferencesHelper.ShowButtonLabels = labels;
+                UserPreferencesHelper.GroupResults = grouped;
+            }
+        }
+
+        [Fact]
+        public void PreferencesAreSavedAsStartupDefaultsAndRestoredToTheOriginals()
+        {
+            bool labels = UserPreferencesHelper.ShowButtonLabels;
+            using (SetPreferencesForm preferences = new SetPreferencesForm())
+            {
+                preferences.Show();
+                Get<CheckBox>(preferences, "chkShowButtonsLabels").Checked = !labels;
+                Click("OK");
+                Click("OK");
+                Call(preferences, "btnSaveAsStartupDefaults_Click", null, EventArgs.Empty);
+                Assert.Equal(!labels, UserPreferencesHelper.ShowButtonLabels);
+
+                Click("OK");
+                Call(preferences, "btnRestoreOriginals_Click", null, EventArgs.Empty);
+                Assert.Equal(UserPreferencesHelper.ShowButtonLabels_DefaultValue, UserPreferencesHelper.ShowButtonLabels);
+            }
+        }
+    }
+}
