@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using static SearchTextFilePro.Tests.FormDriver;
 
 namespace SearchTextFilePro.Tests
 {
@@ -29,36 +30,13 @@ namespace SearchTextFilePro.Tests
             Directory.Delete(_root, true);
         }
 
-        private static T Get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
+        private readonly List<string> _shown = new List<string>();
 
-        private static void Call(object form, string name, params object[] arguments)
-        {
-            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, arguments);
-        }
-
-        private List<string> _shown;
-
-        // Runs the action while a timer answers each message box it shows; gives back their texts.
+        // Answers each message box the action shows; gives back their captions and texts.
         private List<string> Answering(DialogResult answer, Action action)
         {
-            List<string> shown = _shown = new List<string>();
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.DialogResult = answer;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return shown;
+            _shown.Clear();
+            return AnsweringMessageBoxes(answer, action, _shown);
         }
 
         private SearchCriteria FullCriteria()

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using SearchTextFilePro.Resources;
 using Xunit;
+using static SearchTextFilePro.Tests.FormDriver;
 
 namespace SearchTextFilePro.Tests
 {
@@ -111,16 +112,6 @@ namespace SearchTextFilePro.Tests
         #endregion
 
         #region driving the form
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
 
         private ListView Results { get { return Get<ListView>(_form, "resultsListView"); } }
 

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static SearchTextFilePro.Tests.FormDriver;
 
 namespace SearchTextFilePro.Tests
 {
@@ -40,17 +41,8 @@ namespace SearchTextFilePro.Tests
         // Shows the form and clicks the button while a timer says Yes to each message box.
         private static void Click(Form form, string buttonName)
         {
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                        box.DialogResult = DialogResult.Yes;
-                };
-                timer.Start();
-                form.Show();
-                ((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
-            }
+            form.Show();
+            AnsweringMessageBoxes(DialogResult.Yes, ((Button)form.Controls.Find(buttonName, true)[0]).PerformClick);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SearchTextFilePro.Licensing;
 using SearchTextFilePro.Resources;
 using Xunit;
+using static SearchTextFilePro.Tests.FormDriver;
 using StandIn = LicensingWSStandIn.LicensingWSStandIn;
 
 namespace SearchTextFilePro.Tests
@@ -15,27 +16,6 @@ namespace SearchTextFilePro.Tests
     {
         private const string DownloadUrl = "http://localhost:56420/download/new.zip";
         private const string DownloadUrl64Bit = "http://localhost:56420/download/new64.zip";
-
-        // Runs the action while a timer answers each message box it shows; gives back their
-        // captions and texts.
-        private static List<string> AnsweringMessageBoxes(DialogResult answer, Action action)
-        {
-            var shown = new List<string>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        shown.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.DialogResult = answer;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return shown;
-        }
 
         private static void WithStandIn(string latestVersion, Action action)
         {
