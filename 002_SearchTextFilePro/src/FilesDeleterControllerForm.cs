@@ -48,20 +48,7 @@ namespace SearchTextFilePro
                 failures.Add(string.Format(FilesDeleterControllerFormStrings.strFileDeletionFailed, e2.FileInfo.FullName, e2.Exception.Message));
             };
 
-            AsyncTaskControllerForm form = new AsyncTaskControllerForm(_filesDeleter, GlobalStrings.strOperationInProgress, Text, true);
-            form.ShowDialog(this);
-            List<string> messages;
-            bool successfulCompletion = UIHelpers.HasTaskSuccesfullyCompleted(_filesDeleter, form.AsyncTaskCompletedEventArgs, out messages);
-            messages.AddRange(failures);
-            string finalMessage = String.Join(Environment.NewLine, messages.ToArray());
-            if (!successfulCompletion)
-            {
-                UIHelpers.ShowErrorMessageBox(this, finalMessage);
-            }
-            else
-            {
-                UIHelpers.GiveFeedback(finalMessage, Text, this);
-            }
+            UIHelpers.ExecuteAndReport(_filesDeleter, failures, Text, this);
             DialogResult = DialogResult.OK;
         }
 

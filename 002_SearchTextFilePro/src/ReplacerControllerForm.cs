@@ -82,20 +82,7 @@ namespace SearchTextFilePro
                     e2.Exception is ContentMatchInfoNotCorrespondingException ? ReplacerControllerFormStrings.strContentMatchInfoNotCorresponding : e2.Exception.Message));
             };
 
-            AsyncTaskControllerForm form = new AsyncTaskControllerForm(_replacer, GlobalStrings.strOperationInProgress, Text, true);
-            form.ShowDialog(this);
-            List<string> messages;
-            bool successfulCompletion = UIHelpers.HasTaskSuccesfullyCompleted(_replacer, form.AsyncTaskCompletedEventArgs, out messages);
-            messages.AddRange(failures);
-            string finalMessage = String.Join(Environment.NewLine, messages.ToArray());
-            if (!successfulCompletion)
-            {
-                UIHelpers.ShowErrorMessageBox(this, finalMessage);
-            }
-            else
-            {
-                UIHelpers.GiveFeedback(finalMessage, Text, this);
-            }
+            UIHelpers.ExecuteAndReport(_replacer, failures, Text, this);
             DialogResult = DialogResult.OK;
         }
 

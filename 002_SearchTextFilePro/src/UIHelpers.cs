@@ -904,6 +904,28 @@ namespace SearchTextFilePro
             return isCompletedWithoutError;
         }
 
+        /// <summary>
+        /// Runs the task under the progress dialog, then tells its outcome followed by the given
+        /// failures, which the task's handlers fill while it runs.
+        /// </summary>
+        public static void ExecuteAndReport(AsyncTask task, List<string> failures, string caption, Form owner)
+        {
+            AsyncTaskControllerForm form = new AsyncTaskControllerForm(task, GlobalStrings.strOperationInProgress, caption, true);
+            form.ShowDialog(owner);
+            List<string> messages;
+            bool successfulCompletion = HasTaskSuccesfullyCompleted(task, form.AsyncTaskCompletedEventArgs, out messages);
+            messages.AddRange(failures);
+            string finalMessage = String.Join(Environment.NewLine, messages.ToArray());
+            if (!successfulCompletion)
+            {
+                ShowErrorMessageBox(owner, finalMessage);
+            }
+            else
+            {
+                GiveFeedback(finalMessage, caption, owner);
+            }
+        }
+
         public static ListViewGroup[] GetListViewGroups<T>(Dictionary<T, ListViewGroup> list)
         {
             // The array is sized from the key count and filled in the dictionary's enumeration
