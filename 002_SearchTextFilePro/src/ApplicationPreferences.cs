@@ -1,3 +1,5 @@
+using Microsoft.WindowsAPICodePack.Taskbar;
+
 namespace SearchTextFilePro
 {
     /// <summary>

@@ -8,9 +8,9 @@ namespace SearchTextFilePro
         #region Private methods
 
             /// <summary>
-            /// Reads the flag that <see cref="WriteXml"/> writes with bool.ToString
+            /// Reads the flag that <see cref="WriteXml"/> writes with bool.ToString; SearchCriteria reads its flags with it too
             /// </summary>
-            private static bool ReadBoolFromXml(XmlNode xmlNode, string elementName)
+            internal static bool ReadBoolFromXml(XmlNode xmlNode, string elementName)
             {
                 return bool.Parse(xmlNode.SelectSingleNode(elementName).InnerText);
             }

@@ -823,12 +823,29 @@ namespace SearchTextFilePro
 		private void cmbMode_SelectedIndexChanged(object sender,
 			System.EventArgs e)
 		{
-			// Invalid sub-form input blocks the switch, but the combo box has already changed its
-			// selection and is not set back here.
-			if (!_suppressSelectionIndexChanged &&
-				DisplayedSearchCriteriaAreValid)
+			// Invalid sub-form input or a declined loss blocks the switch to the chosen mode; after
+			// every attempt the combo box names the mode displayed.
+			if (!_suppressSelectionIndexChanged)
 			{
-				SwitchMode();
+				if (DisplayedSearchCriteriaAreValid)
+				{
+					if (EditSearchCriteriaFormStrings.strAdvancedModeCaption.Equals(cmbMode.SelectedItem))
+					{
+						SwitchToAdvancedMode();
+					}
+					else
+					{
+						SwitchToSimpleMode();
+					}
+				}
+
+				_suppressSelectionIndexChanged = true;
+
+				cmbMode.SelectedItem = (DisplayedSearchCriteria.AdvancedMode ?
+					EditSearchCriteriaFormStrings.strAdvancedModeCaption :
+					EditSearchCriteriaFormStrings.strSimpleModeCaption);
+
+				_suppressSelectionIndexChanged = false;
 			}
 		}
 

@@ -95,17 +95,17 @@ namespace SearchTextFilePro
             /// </summary>
             /// <param name="xmlNode">XmlNode from which to initialize object</param>
             private SearchCriteria(XmlNode xmlNode)
-                : this(ReadBoolFromXml(xmlNode, XmlAdvancedModeElementName))
+                : this(ContentSearchCriteria.ReadBoolFromXml(xmlNode, XmlAdvancedModeElementName))
             {
                 foreach (XmlNode pathNode in xmlNode.SelectSingleNode(XmlPathsToSearchElementName).SelectNodes(XmlPathElementName))
                 {
                     _pathsToSearch.Add(pathNode.InnerText);
                 }
-                _subfoldersRecursion = ReadBoolFromXml(xmlNode, XmlSubfoldersRecursionElementName);
+                _subfoldersRecursion = ContentSearchCriteria.ReadBoolFromXml(xmlNode, XmlSubfoldersRecursionElementName);
                 // Absent optional elements stand for null values.
                 XmlNode node = xmlNode.SelectSingleNode(XmlMaxRecursionDepthElementName);
                 _maxRecursionDepth = node == null ? (int?)null : XmlConvert.ToInt32(node.InnerText);
-                _backtrackAtFirstMatch = ReadBoolFromXml(xmlNode, XmlBacktrackAtFirstMatchElementName);
+                _backtrackAtFirstMatch = ContentSearchCriteria.ReadBoolFromXml(xmlNode, XmlBacktrackAtFirstMatchElementName);
                 ReadNameFiltersFromXml(xmlNode.SelectSingleNode(XmlFolderNameFiltersElementName), _folderNameFilters);
                 ReadNameFiltersFromXml(xmlNode.SelectSingleNode(XmlFileNameFiltersElementName), _fileNameFilters);
                 ContentSearchCriteria contentSearchCriteria = new ContentSearchCriteria(xmlNode.SelectSingleNode(ContentSearchCriteria.XmlElementName));
@@ -116,7 +116,7 @@ namespace SearchTextFilePro
                 }
                 _contentPatternCaseSensitive = contentSearchCriteria.CaseSensitive;
                 _contentPatternMatchEntireWordsOnly = contentSearchCriteria.EntireWordsOnly;
-                _contentPatternSkipFileAfterFirstMatch = ReadBoolFromXml(xmlNode, XmlSkipFileAfterFirstMatchElementName);
+                _contentPatternSkipFileAfterFirstMatch = ContentSearchCriteria.ReadBoolFromXml(xmlNode, XmlSkipFileAfterFirstMatchElementName);
                 node = xmlNode.SelectSingleNode(XmlFileEncodingElementName);
                 _contentPatternFileEncoding = node == null ? null : Encoding.GetEncoding(node.InnerText);
                 node = xmlNode.SelectSingleNode(XmlReplacementExpressionElementName);
@@ -475,11 +475,6 @@ namespace SearchTextFilePro
                 StringBuilder html = new StringBuilder();
                 xslt.Transform(new XmlTextReader(new StringReader(xml.ToString())), arguments, new StringWriter(html));
                 return html.ToString();
-            }
-
-            private static bool ReadBoolFromXml(XmlNode xmlNode, string elementName)
-            {
-                return bool.Parse(xmlNode.SelectSingleNode(elementName).InnerText);
             }
 
             private static void ReadNameFiltersFromXml(XmlNode xmlNode, List<NameFilter> filters)

@@ -7,17 +7,13 @@ namespace SearchTextFilePro
     /// </summary>
     public partial class SearchCriteriaSummaryForm : Form
     {
-        // Kept by the form: a WebBrowser without an engine (Mono) drops its DocumentText.
-        private readonly string _html;
-
         public SearchCriteriaSummaryForm(string html)
         {
             InitializeComponent();
 
             Text = UIHelpers.NormalizeCaption(Text);
 
-            _html = html;
-            webBrowser.DocumentText = _html;
+            webBrowser.DocumentText = html;
         }
     }
 }

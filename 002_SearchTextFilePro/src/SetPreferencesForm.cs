@@ -67,10 +67,12 @@ namespace SearchTextFilePro {
 
     private void btnRestoreOriginals_Click(object sender, EventArgs e) {
       if (UIHelpers.Confirm(SetPreferencesFormStrings.strConfirmRestoreOriginals, Text, this)) {
-        // On success the dialog closes without copying the displayed values. On failure it stays
-        // open.
-        if (UserPreferencesHelper.TryRestoreDefaults())
+        // On success the open windows show the defaults and the dialog closes without copying the
+        // displayed values. On failure it stays open.
+        if (UserPreferencesHelper.TryRestoreDefaults()) {
+          UserPreferencesHelper.TriggerAllUserPreferencesChangedEvent();
           Close();
+        }
         else
           UIHelpers.GiveFeedback(SetPreferencesFormStrings.strRestoreDefaultsFailed, Text, this);
       }
