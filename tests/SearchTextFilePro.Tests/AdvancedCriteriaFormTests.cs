@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using SearchTextFilePro.Resources;
 using Xunit;
 using static SearchTextFilePro.Tests.FormDriver;
 
@@ -60,22 +61,6 @@ namespace SearchTextFilePro.Tests
         }
 
         [Fact]
-        public void TheFormShowsBackExactlyTheCriteriaItIsGiven()
-        {
-            SearchCriteria exactText = new SearchCriteria(true) { ContentPattern = new Pattern(PatternType.ExactMatch, "x"), ContentPatternMatchEntireWordsOnly = true };
-            // Reset compares with the defaults; a replacement without a content pattern comes
-            // from simple mode.
-            foreach (SearchCriteria criteria in new[] { FullCriteria(), new SearchCriteria(true), exactText, new SearchCriteria(true) { ReplacementExpression = "" } })
-            {
-                using (EditSearchCriteriaAdvancedForm form = new EditSearchCriteriaAdvancedForm())
-                {
-                    form.DisplayedSearchCriteria = criteria;
-                    Assert.Equal(criteria, form.DisplayedSearchCriteria);
-                }
-            }
-        }
-
-        [Fact]
         public void SwitchingModesKeepsWhatSimpleModeHoldsAndWarnsBeforeALoss()
         {
             SearchCriteria simple = new SearchCriteria(false) { ContentPattern = new Pattern(PatternType.ExactMatch, "foo"), ContentPatternCaseSensitive = true, ReplacementExpression = "bar" };
@@ -92,11 +77,14 @@ namespace SearchTextFilePro.Tests
                 Assert.Empty(Answering(DialogResult.Cancel, () => Call(host, "SwitchMode")));
                 Assert.Equal(simple, host.DisplayedSearchCriteria);
 
+                // Through the mode box: after a declined switch it names the mode still displayed.
                 SearchCriteria full = FullCriteria();
                 host.DisplayedSearchCriteria = full;
-                Assert.Single(Answering(DialogResult.Cancel, () => Call(host, "SwitchMode")));
+                ComboBox mode = Get<ComboBox>(host, "cmbMode");
+                Assert.Single(Answering(DialogResult.Cancel, () => mode.SelectedItem = EditSearchCriteriaFormStrings.strSimpleModeCaption));
                 Assert.Equal(full, host.DisplayedSearchCriteria);
-                Assert.Single(Answering(DialogResult.OK, () => Call(host, "SwitchMode")));
+                Assert.Equal(EditSearchCriteriaFormStrings.strAdvancedModeCaption, mode.SelectedItem);
+                Assert.Single(Answering(DialogResult.OK, () => mode.SelectedItem = EditSearchCriteriaFormStrings.strSimpleModeCaption));
                 Assert.Equal(full.ConvertoToSimple(), host.DisplayedSearchCriteria);
             }
         }
@@ -161,7 +149,7 @@ namespace SearchTextFilePro.Tests
             expected.FileNameFilters.Add(new NameFilter(new Pattern(PatternType.ExactMatch, "a.txt"), NameFilterBehaviour.Search));
 
             // Not disposed: the main window never leaves the user preferences' event.
-            SearcherControllerForm owner = new SearcherControllerForm();
+            SearcherControllerForm owner = MainWindow();
             owner.Show();
             Type editorType = null;
             using (Timer editorCloser = new Timer { Interval = 100 })

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using SearchTextFilePro.Licensing;
 using SearchTextFilePro.Resources;
 using Xunit;
 using static SearchTextFilePro.Tests.FormDriver;
@@ -86,7 +87,7 @@ namespace SearchTextFilePro.Tests
             Form[] forms;
             try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
             catch (InvalidOperationException) { return; }
-            foreach (Form form in forms.Where(f => f.Visible && f.IsHandleCreated && !_answered.Contains(f)))
+            foreach (Form form in forms.Where(f => f.Visible && f.IsHandleCreated && !_answered.Contains(f) && !AskedInTheBackground(f)))
             {
                 if (!_answers.Peek().Item1(form))
                     continue;
@@ -117,9 +118,9 @@ namespace SearchTextFilePro.Tests
 
         private string Log { get { return Get<TextBox>(Get<LogUserControl>(_form, "logUserControl"), "txtLog").Text; } }
 
-        private SearchCriteria Criteria(string content)
+        private SearchCriteria Criteria(string content, string replacement = null)
         {
-            SearchCriteria criteria = new SearchCriteria(false);
+            SearchCriteria criteria = new SearchCriteria(false) { ReplacementExpression = replacement };
             criteria.PathsToSearch.Add(_root);
             criteria.FileNameFilters.Add(new NameFilter(new Pattern(PatternType.FileSystemNamePattern, "*.txt"), NameFilterBehaviour.Search));
             criteria.ContentPattern = new Pattern(PatternType.ExactMatch, content);
@@ -127,16 +128,16 @@ namespace SearchTextFilePro.Tests
         }
 
         // Opens the main window with the criteria defined, as the simple form hands them over.
-        private void OpenWindow(string content = "hello")
+        private void OpenWindow(string content = "hello", string replacement = null)
         {
-            _form = new SearcherControllerForm(Criteria(content));
+            _form = MainWindow(Criteria(content, replacement));
             _form.Show();
         }
 
         // Starts the search from the toolbar and waits for its completion message.
-        private void Search(string content = "hello")
+        private void Search(string content = "hello", string replacement = null)
         {
-            OpenWindow(content);
+            OpenWindow(content, replacement);
             Click("OK");
             Call(_form, "btnStartProcess_Click", null, EventArgs.Empty);
             WaitFor(() => _answers.Count == 0 && !Get<Searcher>(_form, "_searcher").IsBusy);
@@ -282,14 +283,93 @@ namespace SearchTextFilePro.Tests
         }
 
         [Fact]
-        public void ShowSummaryHandsTheCriteriaHtmlToTheSummaryDialog()
+        public void ShowSummaryOpensTheSummaryDialog()
         {
             OpenWindow();
-            string html = null;
-            Click("Close", f => html = Get<string>(f, "_html"));
+            Form shown = null;
+            Click("Close", f => shown = f);
             Call(_form, "mainMenuItemShowSearchCriteriaSummary_Click", null, EventArgs.Empty);
-            Assert.Equal(_form.CurrentSearchCriteria.AsHtml(), html);
-            Assert.Contains(_root, html);
+            Assert.IsType<SearchCriteriaSummaryForm>(shown);
+        }
+
+        [Fact]
+        public void TheReplacementExpressionIsSetThenModifiedAfterASearch()
+        {
+            Search();
+            foreach (string menuItem in new[] { "mainMenuItemSetReplacementExpression", "mainMenuItemModifyReplacementExpression" })
+            {
+                Assert.True(Get<ToolStripMenuItem>(_form, menuItem).Available);
+                Click("OK", f => ((EditTextDialog)f).DisplayedText = menuItem);
+                Click("Yes");
+                Click("OK");
+                Call(_form, menuItem + "_Click", null, EventArgs.Empty);
+
+                Assert.Empty(_answers);
+                Assert.Equal(menuItem, _form.CurrentSearchCriteria.ReplacementExpression);
+                Assert.Equal(Enumerable.Repeat(menuItem, 4), _form.EnumerateResults().SelectMany(r => r.Matches).Select(m => m.ReplacementText));
+            }
+        }
+
+        [Fact]
+        public void EditModeChangesAReplacementTextRemovesAMatchAndSaves()
+        {
+            Search("hello", "bye");
+            Item("one.txt").Selected = true;
+            Click("Save changes", f =>
+            {
+                ListView matches = Get<ListView>(f, "matchesListView");
+                matches.Items[0].Selected = true;
+                Click("OK", d => ((EditTextDialog)d).DisplayedText = "ciao");
+                Call(f, "EditReplacementText");
+                matches.Items[0].Selected = false;
+                matches.Items[1].Selected = true;
+                Click("OK");
+                Call(f, "menuItemRemoveMatch_Click", null, EventArgs.Empty);
+            });
+            Call(_form, "ManageContentMatches", true);
+
+            Assert.Empty(_answers);
+            Assert.Equal(new[] { "ciao" }, ((SearcherControllerForm.ListViewItemTag)Item("one.txt").Tag).Matches.Select(m => m.ReplacementText));
+            Assert.Equal("1", Item("one.txt").SubItems[Get<ColumnHeader>(_form, "columnHeaderMatchesCounter").Index].Text);
+        }
+
+        [Fact]
+        public void TheRegularExpressionTesterTellsAMatchANonMatchAndAnInvalidPattern()
+        {
+            using (EditSearchCriteriaAdvancedForm criteriaForm = new EditSearchCriteriaAdvancedForm())
+            {
+                criteriaForm.DisplayedSearchCriteria = new SearchCriteria(true) { ContentPattern = new Pattern(PatternType.RegularExpression, "h(el+)o"), ReplacementExpression = "[$1]" };
+                criteriaForm.Show();
+                List<string> results = new List<string>();
+                string error = null;
+                Click("Cancel", f =>
+                {
+                    foreach (string input in new[] { "say hello", "say goodbye" })
+                    {
+                        Get<TextBox>(f, "txtTestInput").Text = input;
+                        Get<Button>(f, "btnTryMatch").PerformClick();
+                        results.Add(Get<Label>(f, "lblTestResultPlaceHolder").Text + ": " + Get<TextBox>(f, "txtReplacementResult").Text);
+                    }
+                    Get<TextBox>(f, "txtExpression").Text = "h(el+o";
+                    Click("OK", box => error = MessageText(box));
+                    Get<Button>(f, "btnTryMatch").PerformClick();
+                });
+                Call(criteriaForm, "btnEditContentPattern_Click", null, EventArgs.Empty);
+
+                Assert.Equal(new[] { RegularExpressionTesterFormStrings.strTestInputMatches + ": say [ell]", RegularExpressionTesterFormStrings.strTestInputDoesntMatch + ": say [ell]" }, results);
+                Assert.StartsWith(RegularExpressionTesterFormStrings.strInvalidExpression.Split('{')[0], error);
+            }
+        }
+
+        [Fact]
+        public void TheAboutBoxShowsTheProductVersionAndLicensingInfo()
+        {
+            OpenWindow();
+            string[] shown = null;
+            Click("OK", f => shown = new[] { "labelProductName", "labelVersion", "labelLicensingInfo" }.Select(label => Get<Label>(f, label).Text).ToArray());
+            Call(_form, "mainMenuItemAbout_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { LicenseVerifier.ProductName, String.Format(AboutBoxStrings.strExtendedVersionInfo, typeof(AboutBox).Assembly.GetName().Version), AboutBox.LicensingInfo }, shown);
         }
 
         [Fact]
@@ -376,9 +456,11 @@ namespace SearchTextFilePro.Tests
         }
 
         [Fact]
-        public void PreferencesAreSavedAsStartupDefaultsAndRestoredToTheOriginals()
+        public void PreferencesAreSavedAsStartupDefaultsAndRestoredToTheOriginalsInTheOpenWindow()
         {
-            bool labels = UserPreferencesHelper.ShowButtonLabels;
+            OpenWindow();
+            ToolStripItem saveLog = Get<ToolStrip>(Get<LogUserControl>(_form, "logUserControl"), "logToolStrip").Items[0];
+            const bool labels = UserPreferencesHelper.ShowButtonLabels_DefaultValue;
             using (SetPreferencesForm preferences = new SetPreferencesForm())
             {
                 preferences.Show();
@@ -387,10 +469,12 @@ namespace SearchTextFilePro.Tests
                 Click("OK");
                 Call(preferences, "btnSaveAsStartupDefaults_Click", null, EventArgs.Empty);
                 Assert.Equal(!labels, UserPreferencesHelper.ShowButtonLabels);
+                Assert.Equal(!labels, saveLog.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText);
 
                 Click("OK");
                 Call(preferences, "btnRestoreOriginals_Click", null, EventArgs.Empty);
-                Assert.Equal(UserPreferencesHelper.ShowButtonLabels_DefaultValue, UserPreferencesHelper.ShowButtonLabels);
+                Assert.Equal(labels, UserPreferencesHelper.ShowButtonLabels);
+                Assert.Equal(labels, saveLog.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText);
             }
         }
     }

@@ -110,7 +110,7 @@ namespace SearchTextFilePro.Tests
             ListViewItem item = Result("cats.txt", "a cat\n", false, new ContentMatchInfo(1, 2, "cat", "dog", "a cat"));
             // Not disposed: the main window never leaves the user preferences' event, and once
             // disposed its handler would fail on the next preference change.
-            SearcherControllerForm owner = new SearcherControllerForm(criteria);
+            SearcherControllerForm owner = MainWindow(criteria);
             {
                 ((ListView)owner.Controls.Find("resultsListView", true)[0]).Items.Add(item);
                 foreach (string extension in new[] { ".txt", ".csv", ".xml", ".html" })

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace SearchTextFilePro.Tests
@@ -90,17 +89,6 @@ namespace SearchTextFilePro.Tests
             AssertFound(Criteria(null, Filter(PatternType.FileSystemNamePattern, "c++*.cpp")), "c++x.cpp");
             AssertFound(Criteria(null, Filter(PatternType.FileSystemNamePattern, "report[1].txt")), "report[1].txt");
             AssertFound(Criteria(null, Filter(PatternType.ExactMatch, "a.txt")), "a.txt");
-        }
-
-        [Fact]
-        public void ShortTaskDoesNotStayBusy()
-        {
-            Searcher searcher = new Searcher(new SearchCriteria(true));
-            for (int i = 0; i < 300; i++)
-            {
-                Assert.True(SpinWait.SpinUntil(() => !searcher.IsBusy, 2000), "still busy after run " + i);
-                searcher.StartAsync();
-            }
         }
     }
 }

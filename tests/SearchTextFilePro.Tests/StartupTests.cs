@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -45,16 +46,19 @@ namespace SearchTextFilePro.Tests
         public void TheLicensingInfoShowsTheEvaluationDaysLeftAndExpiryBeforeTheLastDay()
         {
             Assert.False(LicenseVerifier.IsProductRegistered);
-            Assert.StartsWith(AboutBoxStrings.strEvaluationVersion, AboutBox.LicensingInfo);
-            Assert.Contains(String.Format(AboutBoxStrings.strDaysLeft, LicenseVerifier.LicenseDurationDaysLeft), AboutBox.LicensingInfo);
-
-            // Half a day after expiry the days left still count 1: the info must say expired.
+            // On the trial's sixth day, its last, and half a day after its expiry, when the days
+            // left still count 1.
             FieldInfo installationDate = typeof(LicenseVerifier).GetField("_installationDate", BindingFlags.NonPublic | BindingFlags.Static);
-            installationDate.SetValue(null, LicenseVerifier.Now.AddDays(-30.5));
             try
             {
-                Assert.Equal(1, LicenseVerifier.LicenseDurationDaysLeft);
-                Assert.Equal(AboutBoxStrings.strLicenseExpired, AboutBox.LicensingInfo);
+                foreach (Tuple<double, string> day in new[] {
+                    Tuple.Create(5.5, AboutBoxStrings.strEvaluationVersion + " (" + String.Format(AboutBoxStrings.strDaysLeft, 25) + ")"),
+                    Tuple.Create(29.5, AboutBoxStrings.strEvaluationVersion + " (" + AboutBoxStrings.strOneDayLeft + ")"),
+                    Tuple.Create(30.5, AboutBoxStrings.strLicenseExpired) })
+                {
+                    installationDate.SetValue(null, LicenseVerifier.Now.AddDays(-day.Item1));
+                    Assert.Equal(day.Item2, AboutBox.LicensingInfo);
+                }
             }
             finally
             {
@@ -144,16 +148,45 @@ namespace SearchTextFilePro.Tests
         [InlineData("one two")]
         public void CommandLineSwitchesAndTooManyArgumentsQuit(string arguments)
         {
-            using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(Program).Assembly.Location + "\" " + arguments) { UseShellExecute = false }))
+            // Saved preferences, for /restoreDefaults to remove.
+            UserPreferencesHelper.ShowButtonLabels = !UserPreferencesHelper.ShowButtonLabels;
+            UserPreferencesHelper.SaveIfInstanced();
+            UserPreferencesHelper.ShowButtonLabels = !UserPreferencesHelper.ShowButtonLabels;
+            // Started from the tests' folder, not from their shadow copy, it shares their preferences' store.
+            using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + new Uri(typeof(Program).Assembly.CodeBase).LocalPath + "\" " + arguments) { UseShellExecute = false }))
             using (Process answer = Process.Start(new ProcessStartInfo("xdotool", "search --sync --onlyvisible --name \"^" + AboutBox.AssemblyProduct + "$\" windowfocus --sync key Return") { UseShellExecute = false }))
             {
                 bool exited = program.WaitForExit(60000);
                 if (!exited)
                     program.Kill();
-                if (!answer.WaitForExit(5000))
+                bool answered = answer.WaitForExit(5000) && answer.ExitCode == 0;
+                if (!answer.HasExited)
                     answer.Kill();
-                Assert.True(exited);
+                    Assert.True(exited);
+                Assert.True(answered);
                 Assert.Equal(0, program.ExitCode);
+                Assert.Equal(arguments != "/restoreDefaults", IsolatedStorageHelper.Exists("UserPreferences.ini", IsolatedStorageHelper.Store.User));
+            }
+        }
+
+        [Fact]
+        public void ACriteriaFileGivenOnTheCommandLineOpensInTheMainWindow()
+        {
+            SearchCriteria criteria = new SearchCriteria(true) { ContentPattern = new Pattern(PatternType.ExactMatch, "needle") };
+            criteria.PathsToSearch.Add(Path.GetTempPath());
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            criteria.SaveAsXml(file);
+            try
+            {
+                // As the program's start: its argument is parsed, then the main window made.
+                object[] arguments = { new[] { file }, null };
+                typeof(Program).GetMethod("ParseArguments", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, arguments);
+                // Not disposed: the main window never leaves the user preferences' event.
+                Assert.Equal(criteria, MainWindow((SearchCriteria)arguments[1]).CurrentSearchCriteria);
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
     }
