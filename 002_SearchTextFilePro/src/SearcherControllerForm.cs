@@ -82,7 +82,10 @@ namespace SearchTextFilePro
         private void VerifyLicenseAsynchronously()
         {
             AsyncLicenseVerifier asyncLicenseVerifier = new AsyncLicenseVerifier(true);
-            asyncLicenseVerifier.SimpleAsyncTaskCompleted += this.asyncLicenseVerifier_SimpleAsyncTaskCompleted;
+            // The check ends on its own thread; its result is shown on this one, the UI thread: Mono's
+            // X11 driver hangs when that thread makes the window's handle for its question.
+            System.Threading.SynchronizationContext uiThread = new WindowsFormsSynchronizationContext();
+            asyncLicenseVerifier.SimpleAsyncTaskCompleted += (sender, e) => uiThread.Post(state => this.asyncLicenseVerifier_SimpleAsyncTaskCompleted(sender, e), null);
             asyncLicenseVerifier.StartAsync();            
         }
 

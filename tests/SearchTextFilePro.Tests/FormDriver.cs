@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using SearchTextFilePro.Licensing;
-using SearchTextFilePro.Resources;
 
 namespace SearchTextFilePro.Tests
 {
@@ -14,26 +13,6 @@ namespace SearchTextFilePro.Tests
     /// </summary>
     internal static class FormDriver
     {
-        // After the trial's first day, each main window's background licence check asks "register
-        // now?" from its own thread whenever it ends: this answers No there at once, and the tests
-        // leave that box to it.
-        private static readonly System.Threading.Timer RegisterNowAnswerer;
-
-        static FormDriver()
-        {
-            RegisterNowAnswerer = new System.Threading.Timer(_ =>
-            {
-                try
-                {
-                    foreach (Form box in MessageBoxes().Where(f => MessageText(f).EndsWith(RegisterNow)))
-                        box.BeginInvoke(new Action(() => { if (Thread.CurrentThread.Name == typeof(AsyncLicenseVerifier).FullName) box.DialogResult = DialogResult.No; }));
-                }
-                catch (Exception) { }
-            }, null, 0, 50);
-        }
-
-        private static readonly string RegisterNow = GlobalStrings.strDoYouWantToRegisterNowLastDay.Split('\n').Last();
-
         private static Form[] MessageBoxes()
         {
             return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
@@ -44,16 +23,22 @@ namespace SearchTextFilePro.Tests
             return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
         }
 
-        // Whether the form is the background licence check's question, answered above.
-        public static bool AskedInTheBackground(Form form)
-        {
-            return form.GetType().Name == "MessageBoxForm" && form.InvokeRequired && MessageText(form).EndsWith(RegisterNow);
-        }
-
-        // The main window, as the program's start makes it.
+        // The main window, as the program's start makes it, once its background licence check has
+        // ended and refreshed the title (a check still running would read a trial date a test sets);
+        // after the trial's first day the check asks "register now?": No.
         public static SearcherControllerForm MainWindow(SearchCriteria criteria = null)
         {
-            return new SearcherControllerForm(criteria);
+            SearcherControllerForm window = new SearcherControllerForm(criteria) { Text = "" };
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            AnsweringMessageBoxes(DialogResult.No, () =>
+            {
+                while (window.Text == "" && stopwatch.Elapsed.TotalSeconds < 20)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            });
+            return window;
         }
 
         // Runs the action while a timer gives the answer to each message box it shows; the list
@@ -65,7 +50,7 @@ namespace SearchTextFilePro.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form box in MessageBoxes().Where(f => f.IsHandleCreated && !AskedInTheBackground(f)))
+                    foreach (Form box in MessageBoxes())
                     {
                         shown.Add(box.Text + ": " + MessageText(box));
                         box.DialogResult = answer;

@@ -87,7 +87,7 @@ namespace SearchTextFilePro.Tests
             Form[] forms;
             try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
             catch (InvalidOperationException) { return; }
-            foreach (Form form in forms.Where(f => f.Visible && f.IsHandleCreated && !_answered.Contains(f) && !AskedInTheBackground(f)))
+            foreach (Form form in forms.Where(f => f.Visible && f.IsHandleCreated && !_answered.Contains(f)))
             {
                 if (!_answers.Peek().Item1(form))
                     continue;
