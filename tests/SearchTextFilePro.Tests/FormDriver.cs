@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace SearchTextFilePro.Tests
 {
@@ -13,11 +13,6 @@ namespace SearchTextFilePro.Tests
     /// </summary>
     internal static class FormDriver
     {
-        private static Form[] MessageBoxes()
-        {
-            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
-        }
-
         public static string MessageText(Form box)
         {
             return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
@@ -29,16 +24,20 @@ namespace SearchTextFilePro.Tests
         public static SearcherControllerForm MainWindow(SearchCriteria criteria = null)
         {
             SearcherControllerForm window = new SearcherControllerForm(criteria) { Text = "" };
-            Stopwatch stopwatch = Stopwatch.StartNew();
-            AnsweringMessageBoxes(DialogResult.No, () =>
-            {
-                while (window.Text == "" && stopwatch.Elapsed.TotalSeconds < 20)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-            });
+            AnsweringMessageBoxes(DialogResult.No, () => WaitFor(() => window.Text != ""));
             return window;
+        }
+
+        // Runs the message loop until the condition holds; fails after a minute.
+        public static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(stopwatch.Elapsed < TimeSpan.FromSeconds(60), "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         // Runs the action while a timer gives the answer to each message box it shows; the list
@@ -46,11 +45,11 @@ namespace SearchTextFilePro.Tests
         public static List<string> AnsweringMessageBoxes(DialogResult answer, Action action, List<string> shown = null)
         {
             shown = shown ?? new List<string>();
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form box in MessageBoxes())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                     {
                         shown.Add(box.Text + ": " + MessageText(box));
                         box.DialogResult = answer;

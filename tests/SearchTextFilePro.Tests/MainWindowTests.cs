@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -96,17 +95,6 @@ namespace SearchTextFilePro.Tests
                 // A message box of the search's completion runs on the search's thread.
                 form.BeginInvoke(new Action(() => answer(form)));
                 return;
-            }
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            Stopwatch stopwatch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(stopwatch.Elapsed < TimeSpan.FromSeconds(60), "timed out");
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
             }
         }
 
