@@ -28,8 +28,10 @@ namespace SearchTextFilePro
                 // percentage on every progress update.
                 lblTaskDescription.Text = _taskDescription = taskDescription;
                 _task = task;
-                _task.AsyncTaskProgressChanged += AsyncTaskProgressChanged;
-                _task.AsyncTaskCompleted += AsyncTaskCompleted;
+                // The task raises these on its worker thread; they change the form, so they run on
+                // the UI thread.
+                _task.AsyncTaskProgressChanged += (s, e) => this.Invoke(new AsyncTaskProgressChangedHandler(AsyncTaskProgressChanged), s, e);
+                _task.AsyncTaskCompleted += (s, e) => this.Invoke(new AsyncTaskCompletedHandler(AsyncTaskCompleted), s, e);
                 btnCancel.Visible = userCancelable;
                 // Cancel stays disabled until StartAsyncTask has actually started the task, so
                 // cancellation is never requested for a task that is not running.

@@ -22,6 +22,7 @@ namespace SearchTextFilePro.Tests
         private readonly HashSet<Form> _answered = new HashSet<Form>();
         private readonly Timer _answerTimer = new Timer { Interval = 50 };
         private SearcherControllerForm _form;
+        private bool _answeredOffTheUIThread;
 
         public MainWindowTests()
         {
@@ -91,8 +92,8 @@ namespace SearchTextFilePro.Tests
                 if (!_answers.Peek().Item1(form))
                     continue;
                 _answered.Add(form);
+                _answeredOffTheUIThread |= form.InvokeRequired;
                 Action<Form> answer = _answers.Dequeue().Item2;
-                // A message box of the search's completion runs on the search's thread.
                 form.BeginInvoke(new Action(() => answer(form)));
                 return;
             }
@@ -149,6 +150,9 @@ namespace SearchTextFilePro.Tests
             Assert.Equal(string.Format(SearcherControllerFormStrings.strStatusLabelFilesMatched, 3), Get<ToolStripStatusLabel>(_form, "lblFilesMatchedCounter").Text);
             // The entries came from the search's thread, in order, and the completion message was answered.
             Assert.StartsWith(GlobalStrings.strProcessStarted + Environment.NewLine + GlobalStrings.strProcessCompletedSuccessfully, Log);
+            // The completion ran on the UI thread: its message box, and the stopped elapsed-time timer.
+            Assert.False(_answeredOffTheUIThread);
+            Assert.False(Get<Timer>(_form, "timeElapsedTimer").Enabled);
         }
 
         [Fact]

@@ -162,7 +162,7 @@ namespace SearchTextFilePro.Tests
                 bool answered = answer.WaitForExit(5000) && answer.ExitCode == 0;
                 if (!answer.HasExited)
                     answer.Kill();
-                    Assert.True(exited);
+                Assert.True(exited);
                 Assert.True(answered);
                 Assert.Equal(0, program.ExitCode);
                 Assert.Equal(arguments != "/restoreDefaults", IsolatedStorageHelper.Exists("UserPreferences.ini", IsolatedStorageHelper.Store.User));
