@@ -333,8 +333,8 @@ namespace SearchTextFilePro
                     WriteLog(GlobalStrings.strProcessStarted);
                 };
 
-            // These change the results list and the window, so they run on the UI thread: Mono's X11
-            // driver crashes when the search thread changes them while the UI thread paints.
+            // These two change the results list, so they run on the UI thread: Mono's X11 driver
+            // crashes when the search thread changes it while the UI thread paints.
             _searcher.ContentMatchFound += (s, e) => this.Invoke(new ContentMatchFoundHandler(_searcher_ContentMatchFound), s, e);
             _searcher.FileMatchFound += (s, e) => this.Invoke(new FileMatchFoundHandler(_searcher_FileMatchFound), s, e);
             _searcher.EndFileSearch += delegate(Searcher s, EndFileSearchEventArgs e)
@@ -343,6 +343,7 @@ namespace SearchTextFilePro
                     // again.
                     this._currentListViewItem = null;
                 };
+            // The completion changes the window (timer, buttons, cursor, message box): UI thread too.
             _searcher.AsyncTaskCompleted += (s, e) => this.Invoke(new AsyncTaskCompletedHandler(this._searcher_AsyncTaskCompleted), s, e);
             _searcher.CantOpenDirectory += this._searcher_CantOpenFileOrDirectory;
             _searcher.CantOpenFile += this._searcher_CantOpenFileOrDirectory;
