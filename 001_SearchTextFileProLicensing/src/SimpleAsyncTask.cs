@@ -23,8 +23,12 @@ namespace SearchTextFilePro.Licensing
 
                     // block this thread until the asyn operation completes or a timeout is reached
                     if (!instance._onAsyncTaskCompleted.WaitOne(timeOut.HasValue ? timeOut.Value : TimeSpan.FromMilliseconds(Timeout.Infinite)))
-                        // timeout is reached, cancel the asynchronous task
+                    {
+                        // timeout is reached, cancel the asynchronous task and wait for it to end:
+                        // it records the abort as its error and signals the event before it is disposed
                         instance._thread.Abort();
+                        instance._thread.Join();
+                    }
                     error = instance._error;
                     return error == null;
                 }
