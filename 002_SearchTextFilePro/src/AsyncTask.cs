@@ -83,6 +83,7 @@ namespace SearchTextFilePro
 			_cancelPending = false;
 			_isCompleted = false;
 			_startTime = DateTime.Now;
+			_endTime = null;
 
 			try
 			{

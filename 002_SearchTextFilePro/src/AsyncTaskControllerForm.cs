@@ -94,7 +94,8 @@ namespace SearchTextFilePro
                 {
                     // Returns true only when AsyncTaskCompleted set DialogResult.OK. A cancelled
                     // task, or a dialog closed any other way, gives Cancel and so false.
-                    return new AsyncTaskControllerForm(task, taskDescription, caption, userCancelable).ShowDialog(owner) == DialogResult.OK;
+                    using (AsyncTaskControllerForm asyncTaskControllerForm = new AsyncTaskControllerForm(task, taskDescription, caption, userCancelable))
+                        return asyncTaskControllerForm.ShowDialog(owner) == DialogResult.OK;
                 }
 
                 // Synchronous path: the task runs on the calling thread under a wait cursor and

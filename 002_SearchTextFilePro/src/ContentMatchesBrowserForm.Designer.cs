@@ -10,6 +10,8 @@ namespace SearchTextFilePro
             {
                 components.Dispose();
             }
+            // The static preferences event would otherwise keep the form alive.
+            UserPreferencesHelper.UserPreferencesChanged -= UserPreferencesHelper_UserPreferencesChanged;
             base.Dispose(disposing);
         }
 

@@ -207,8 +207,8 @@ namespace SearchTextFilePro
             var currentScroll = (int)doc.GetType().InvokeMember(strScroll, BindingFlags.GetProperty, null, doc, new object[] { });
 
             // ensure we don't scroll content outside of web browser margin
-            if (currentScroll < offset)
-                offset = currentScroll;
+            if (currentScroll < -offset)
+                offset = -currentScroll;
 
             doc.GetType().InvokeMember(strScroll, BindingFlags.SetProperty, null, doc, new object[] { currentScroll + offset });
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
+using System.Text;
 using SearchTextFilePro.Resources;
 
 namespace SearchTextFilePro
@@ -14,6 +15,7 @@ namespace SearchTextFilePro
     public sealed class ContentMatchesBrowserFormInstancer : AsyncTask, IDisposable
     {
         private string _matchedFileName;
+        private Encoding _matchedFileEncoding;
         private IEnumerable<ContentMatchInfo> _matches;
         private int _matchesCount;
         private bool _showReplacementText;
@@ -25,6 +27,7 @@ namespace SearchTextFilePro
 
         public static bool TryCreateInstance(
             FileInfo matchedFile,
+            Encoding matchedFileEncoding,
             IEnumerable<ContentMatchInfo> matches,
             int matchesCount,
             bool showReplacementText,
@@ -49,12 +52,12 @@ namespace SearchTextFilePro
             }
                     
             using (ContentMatchesBrowserFormInstancer contentMatchesBrowserFormInstancer =
-                new ContentMatchesBrowserFormInstancer(matchedFile.FullName, matches, matchesCount, showReplacementText, owner)
+                new ContentMatchesBrowserFormInstancer(matchedFile.FullName, matchedFileEncoding, matches, matchesCount, showReplacementText, owner)
             )
             {
                 // The constructor does the HTML export and records any failure in _error instead
-                // of throwing, so that failure is checked before the task runs.
-                if (contentMatchesBrowserFormInstancer._error != null)
+                // of throwing; a cancelled or failed export creates no form, so the task never runs.
+                if (contentMatchesBrowserFormInstancer._createdInstance == null)
                 {
                     error = contentMatchesBrowserFormInstancer._error;
                     return false;
@@ -72,6 +75,9 @@ namespace SearchTextFilePro
 
                     createdInstance = contentMatchesBrowserFormInstancer._createdInstance;
                     error = contentMatchesBrowserFormInstancer._error;
+                    // A form whose building was cancelled is never shown, so it is released.
+                    if (!result)
+                        createdInstance.Dispose();
                     // Success needs the task to complete, no error recorded during it, and a
                     // created form.
                     return result && error == null && createdInstance != null;
@@ -81,6 +87,7 @@ namespace SearchTextFilePro
 
         public ContentMatchesBrowserFormInstancer(
             string matchedFileName,
+            Encoding matchedFileEncoding,
             IEnumerable<ContentMatchInfo> matches,
             int matchesCount,
             bool showReplacementText,
@@ -88,6 +95,7 @@ namespace SearchTextFilePro
         )
         {
             _matchedFileName = matchedFileName;
+            _matchedFileEncoding = matchedFileEncoding;
             _matches = matches;
             _matchesCount = matchesCount;
             _showReplacementText = showReplacementText;
@@ -100,7 +108,7 @@ namespace SearchTextFilePro
             {
                 // A cancelled or failed export returns early, leaving _createdInstance null, so
                 // TryCreateInstance then reports false.
-                if (!TryGetMatchedFileHtmlStream(_matchedFileName, _matches, _matchesCount, _showReplacementText, _owner, out _htmlStream, out _htmlLength))
+                if (!TryGetMatchedFileHtmlStream(_matchedFileName, _matchedFileEncoding, _matches, _matchesCount, _showReplacementText, _owner, out _htmlStream, out _htmlLength))
                 {
                     return;
                 }
@@ -110,18 +118,18 @@ namespace SearchTextFilePro
                 {
                     throw new Exception(String.Format(ExportResultsDialogStrings.strMaybeNotATextFile, Path.GetFileName(_matchedFileName)));
                 }
+
+                _createdInstance = new ContentMatchesBrowserForm();
             }
             catch (Exception ex)
             {
                 _error = ex;
             }
-
-            // Reached after a caught error too, so a form may exist even when _error is set.
-            _createdInstance = new ContentMatchesBrowserForm();
         }
 
         private static bool TryGetMatchedFileHtmlStream(
             string matchedFileName,
+            Encoding matchedFileEncoding,
             IEnumerable<ContentMatchInfo> matches,
             int matchesCount,
             bool showReplacementText,
@@ -134,6 +142,7 @@ namespace SearchTextFilePro
                 new ExportResultsHelper(ExportResultsFormat.MatchedFileHtmlStream, ContentMatchesBrowserFormStrings.strPhase1, ContentMatchesBrowserFormStrings.strPhase2)
                 {
                     MatchedFileName = matchedFileName,
+                    MatchedFileEncoding = matchedFileEncoding,
                     Matches = matches,
                     ItemsToBeExported = matchesCount,
                     ShowReplacementText = showReplacementText

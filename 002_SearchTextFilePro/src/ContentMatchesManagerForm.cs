@@ -228,6 +228,8 @@ namespace SearchTextFilePro {
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null))
                 components.Dispose();
+            // The static preferences event would otherwise keep the form alive.
+            UserPreferencesHelper.UserPreferencesChanged -= UserPreferencesHelper_UserPreferencesChanged;
             base.Dispose(disposing);
         }
 
@@ -657,6 +659,9 @@ namespace SearchTextFilePro {
         /// <summary>Specify that the replacement texts values have manually been modified</summary>
         public bool ReplacementTextsManuallyChanged { get { return _replacementTextsManuallyChanged; } set { _replacementTextsManuallyChanged = value; } }
 
+        /// <summary>The encoding the search read the matched file in, for browsing its matches</summary>
+        public System.Text.Encoding MatchedFileEncoding { get; set; }
+
         #endregion
 
         #region IHasToolStrip implementation
@@ -755,7 +760,7 @@ namespace SearchTextFilePro {
 
                     // The poll is checked after each item, so a cancel stops the load with the
                     // items added so far.
-                    if (pollCancelPending != null && pollCancelPending()) return;
+                    if (pollCancelPending != null && pollCancelPending()) break;
                 }
                 matchesListView.EndUpdate();
 
@@ -1048,6 +1053,7 @@ namespace SearchTextFilePro {
 
             UIHelpers.DoListViewItemsAction(matchesListView, ListViewItemsAction.RemoveChecked);
             UpdateMatchesRelatedMenuStatus();
+            _changesPending = true;
         }
 
         /// <summary>
@@ -1152,8 +1158,8 @@ namespace SearchTextFilePro {
             // Receives the matches in the current display order, along with the item count and
             // whether replacement texts are visible. An error message appears only when creation
             // failed with an exception.
-            if (ContentMatchesBrowserFormInstancer.TryCreateInstance(new FileInfo(txtFileName.Text), GetDisplayedMatches(), matchesListView.Items.Count, (columnHeaderReplacementText.Width > 0), this, out contentMatchesBrowserForm, out exception))
-                contentMatchesBrowserForm.ShowDialog(this);
+            if (ContentMatchesBrowserFormInstancer.TryCreateInstance(new FileInfo(txtFileName.Text), MatchedFileEncoding, GetDisplayedMatches(), matchesListView.Items.Count, (columnHeaderReplacementText.Width > 0), this, out contentMatchesBrowserForm, out exception))
+                using (contentMatchesBrowserForm) contentMatchesBrowserForm.ShowDialog(this);
             else if (exception != null)
                 UIHelpers.ShowErrorMessageBox(this, exception);
         }

@@ -39,19 +39,18 @@ namespace SearchTextFilePro
                 new ContentMatchesManagerFormInstancer(filename, matches, editMode, showReplacementTexts, contentPatternCaseSensitive)
             )
             {
-                // Returns null when the task does not complete, e.g. on cancel. The progress
-                // dialog is shown only for more than 100 matches.
-                return AsyncTaskControllerForm.ExecuteCompletely(
+                // Returns null when the task does not complete, e.g. on cancel, and releases the
+                // form it built. The progress dialog is shown only for more than 100 matches.
+                if (AsyncTaskControllerForm.ExecuteCompletely(
                         contentMatchesManagerFormInstancer,
                         ContentMatchesManagerFormStrings.strInitializingForm,
                         editMode ? ContentMatchesManagerFormStrings.strEditModeWindowText : ContentMatchesManagerFormStrings.strShowModeWindowsText,
                         matchesCount > 100,
                         owner
-                )
-                ?
-                contentMatchesManagerFormInstancer.CreatedInstance
-                :
-                null;
+                ))
+                    return contentMatchesManagerFormInstancer.CreatedInstance;
+                contentMatchesManagerFormInstancer.CreatedInstance.Dispose();
+                return null;
             }
         }
 

@@ -215,6 +215,7 @@ namespace SearchTextFilePro
             {
                 txtPath.Text = folderBrowserDialog.SelectedPath;
             }
+            folderBrowserDialog.Dispose();
         }
 
         private void btnAddPath_Click(object sender, EventArgs e)

@@ -90,6 +90,9 @@ namespace SearchTextFilePro
 				components.Dispose();
 			}
 
+			// The static preferences event would otherwise keep the form alive.
+			UserPreferencesHelper.UserPreferencesChanged -= UserPreferencesHelper_UserPreferencesChanged;
+
 			base.Dispose(disposing);
 		}
 
@@ -401,6 +404,8 @@ namespace SearchTextFilePro
 
 				// The container holds exactly one sub-form at a time; GetEditSearchCriteriaSubForm
 				// relies on it being at index 0.
+				if (panelEditSearchCriteriaFormContainer.Controls.Count > 0)
+					panelEditSearchCriteriaFormContainer.Controls[0].Dispose();
 				panelEditSearchCriteriaFormContainer.Controls.Clear();
 				panelEditSearchCriteriaFormContainer.Controls.Add(editSearchCriteriaSubForm);
 
@@ -902,8 +907,9 @@ namespace SearchTextFilePro
 		{
 			if ( DisplayedSearchCriteriaAreValid )
 			{
-				new SearchCriteriaSummaryForm(
-					DisplayedSearchCriteria.AsHtml() ).ShowDialog(this);
+				using (Form searchCriteriaSummaryForm = new SearchCriteriaSummaryForm(
+					DisplayedSearchCriteria.AsHtml() ))
+					searchCriteriaSummaryForm.ShowDialog(this);
 			}
 		}
 	}

@@ -444,6 +444,7 @@ namespace SearchTextFilePro {
                 // resets this to null, falling back to My Computer.
                 lastSelectedRootPath = directoryInfo.Parent != null ? directoryInfo.Parent.FullName : null;
             }
+            folderBrowserDialog.Dispose();
         }
 
         /// <summary>

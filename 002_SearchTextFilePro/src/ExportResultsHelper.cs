@@ -75,6 +75,7 @@ namespace SearchTextFilePro
         private SearchCriteria _searchCriteria;
         private IEnumerable<SearcherControllerForm.ListViewItemTag> _results;
         private string _matchedFileName;
+        private Encoding _matchedFileEncoding;
         private IEnumerable<ContentMatchInfo> _matches;
         private string _exportingPhaseDescription;
         private string _xsltTransformingPhaseDescription;
@@ -111,6 +112,11 @@ namespace SearchTextFilePro
         {
             get { return _matchedFileName; }
             set { _matchedFileName = value; }
+        }
+        public Encoding MatchedFileEncoding
+        {
+            get { return _matchedFileEncoding; }
+            set { _matchedFileEncoding = value; }
         }
         public IEnumerable<ContentMatchInfo> Matches
         {
@@ -164,7 +170,7 @@ namespace SearchTextFilePro
                 // and CSV use the system ANSI code page so spreadsheet tools open them with the
                 // local default.
                 Encoding encD = Encoding.Default;
-                if (_format == ExportResultsFormat.Xml || _format == ExportResultsFormat.Html)
+                if (_format == ExportResultsFormat.Xml || _format == ExportResultsFormat.MatchedFileXml || _format == ExportResultsFormat.Html)
                     encD = Encoding.UTF8;
 
                 using (_outputStream = new StreamWriter(_outputFileName, false, encD))
@@ -280,6 +286,9 @@ namespace SearchTextFilePro
 
             foreach (SearcherControllerForm.ListViewItemTag lvitagMatchedFile in _results)
             {
+                // The match columns are blanked for each file, so a file-only row never shows the
+                // previous file's last match.
+                Array.Clear(fields, 1, fields.Length - 1);
                 fields[0] = CsvEscape(lvitagMatchedFile.MatchedFileInfo.FullName, true);
                 // A file with no listed matches still gets one row so every result appears in the
                 // CSV.
@@ -468,9 +477,9 @@ namespace SearchTextFilePro
                     string line;
                     int currentMatchedLineNumber = 0;
                     int currentMatchIndex = 0;
-                    // The true argument lets the reader detect the encoding from a byte order
-                    // mark.
-                    using (StreamReader sr = new StreamReader(_matchedFileName, true))
+                    // The file is read in the encoding its search used, if known, and the true
+                    // argument lets the reader detect the encoding from a byte order mark.
+                    using (StreamReader sr = _matchedFileEncoding == null ? new StreamReader(_matchedFileName, true) : new StreamReader(_matchedFileName, _matchedFileEncoding, true))
                     {
                         while ((line = sr.ReadLine()) != null && !CancelPending)
                         {
@@ -651,8 +660,8 @@ namespace SearchTextFilePro
                 mi.LineNumber, mi.StartPosition);
 
             // The replacement chunk shares the matched text's start position because it stands in
-            // for that span.
-            if (showReplacementText)
+            // for that span. A match found without a replacement expression has none.
+            if (showReplacementText && mi.ReplacementText != null)
                 WriteChunkText(xmlWriter, XmlTextChunkTypeAttributeType.Replacement, mi.ReplacementText,
                     mi.LineNumber, mi.StartPosition);
 

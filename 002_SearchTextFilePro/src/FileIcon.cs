@@ -29,25 +29,35 @@ namespace SearchTextFilePro
                 uint cbSizeFileInfo,
                 uint uFlags);
 
+            [DllImport("user32.dll")]
+            private static extern bool DestroyIcon(IntPtr hIcon);
+
             /// <summary>
-            /// The icon handle comes from the shell and is wrapped without copying. Icon.FromHandle
-            /// does not take ownership of it.
+            /// The icon handle comes from the shell. Icon.FromHandle does not take ownership of it,
+            /// so a copy is returned and the shell's handle destroyed; null when the shell gives
+            /// no icon.
             /// </summary>
             public static Icon GetLargeIcon(string file)
             {
                 SHFILEINFO shinfo = new SHFILEINFO();
                 //Use this to get the large Icon
-                SHGetFileInfo(file, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), SHGFI_ICON);
+                if (SHGetFileInfo(file, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), SHGFI_ICON) == IntPtr.Zero)
+                    return null;
                 //The icon is returned in the hIcon member of the shinfo struct
-                return System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                Icon icon = (Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+                DestroyIcon(shinfo.hIcon);
+                return icon;
             }
 
             public static Icon GetSmallIcon(string file)
             {
                 SHFILEINFO shinfo = new SHFILEINFO();
-                SHGetFileInfo(file, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo),
-                    SHGFI_ICON | SHGFI_SMALLICON);
-                return System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                if (SHGetFileInfo(file, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo),
+                    SHGFI_ICON | SHGFI_SMALLICON) == IntPtr.Zero)
+                    return null;
+                Icon icon = (Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+                DestroyIcon(shinfo.hIcon);
+                return icon;
             }
 
 

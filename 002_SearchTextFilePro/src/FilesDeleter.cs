@@ -71,7 +71,7 @@ namespace SearchTextFilePro
             get
             {
                 // Same formula as for replacement, e.g. 5 deleted and 0 failed out of 10 gives 50.
-                if (IsBusy)
+                if (IsBusy && _filesToDelete.Count > 0)
                     return Convert.ToInt32(Math.Round(100d * (_filesDeleted + _filesNotDeleted) / _filesToDelete.Count, 0));
                 else
                     return null;

@@ -16,11 +16,11 @@ namespace SearchTextFilePro
 			// Accessing Handle property creates the handle early!
 			IntPtr forceHandleCreation = this.Handle;
 
-			// The base size-changed handling is posted to run after the current resize completes,
+			// The base resize handling is posted to run after the current resize completes,
 			// not inside it; BeginInvoke needs the handle created above.
 			this.BeginInvoke(new MethodInvoker(delegate()
 			{
-				base.OnSizeChanged(eventargs);
+				base.OnResize(eventargs);
 			}));
 		}
 	}

@@ -71,8 +71,9 @@ namespace SearchTextFilePro
             {
                 // Counts files whose processing finished with success or failure against all
                 // queued files; e.g. 3 updated and 1 failed out of 8 gives 50. Empty-match files
-                // count toward neither, so the value can stay below 100 at the end.
-                if (IsBusy)
+                // count toward neither, so the value can stay below 100 at the end. With no file
+                // queued there is no percentage.
+                if (IsBusy && _replacements.Count > 0)
                     return Convert.ToInt32(Math.Round(100d * (_filesUpdated + _filesNotUpdated) / _replacements.Count, 0));
                 else
                     return null;
@@ -120,9 +121,9 @@ namespace SearchTextFilePro
             if (matches.Count == 0)
                 return;
 
-            // The temporary file lives in the system temp folder, so the final move may cross
-            // volumes and copy the data.
-            string tmpFile = Path.GetTempPath() + Guid.NewGuid() + ".tmp";
+            // The temporary file lives beside the original, so the final move is a rename on the
+            // same volume, and no copy can fail half-way once the original is gone.
+            string tmpFile = Path.Combine(Path.GetDirectoryName(fileName), Guid.NewGuid() + ".tmp");
 
             try
             {

@@ -169,8 +169,8 @@ namespace SearchTextFilePro
             SearchCriteria newSearchCriteria = null;
 
             using (CursorHelper cursorHelper = CursorHelper.Set(Cursors.WaitCursor, this))
+            using (EditSearchCriteriaForm editSearchCriteriaForm = new EditSearchCriteriaForm())
             {
-                EditSearchCriteriaForm editSearchCriteriaForm = new EditSearchCriteriaForm();
                 // The dialog starts from the current criteria, which may be null before any were
                 // set.
                 editSearchCriteriaForm.DisplayedSearchCriteria = this._currentSearchCriteria;
@@ -227,8 +227,8 @@ namespace SearchTextFilePro
         private void NewSearchCriteria()
         {
 			using (CursorHelper.Set(Cursors.WaitCursor, this))
+			using (EditSearchCriteriaForm editSearchCriteriaForm = new EditSearchCriteriaForm())
 			{
-				EditSearchCriteriaForm editSearchCriteriaForm = new EditSearchCriteriaForm();
 				editSearchCriteriaForm.DisplayedSearchCriteria = new SearchCriteria(false);
 
 				if (editSearchCriteriaForm.ShowDialog(this) == DialogResult.OK)
@@ -286,14 +286,14 @@ namespace SearchTextFilePro
 		{
 			using (CursorHelper.Set(Cursors.WaitCursor, this))
 			{
-				// While this flag is set, RespondToDragEnter refuses new drops. It is cleared in
-				// EditDraggedSearchCriteria once the dialog closes.
-				_dragDropInProgress = true;
 				SearchCriteria searchCriteria;
 				if (!UIHelpers.TryCreateSearchCriteriaFromDragDropEvent(e, out searchCriteria))
 				{
 					return;
 				}
+				// While this flag is set, RespondToDragEnter refuses new drops. It is cleared in
+				// EditDraggedSearchCriteria once the dialog closes.
+				_dragDropInProgress = true;
 
 				System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
 				// The dialog is opened from a one-shot timer 100 ms later, so the DragDrop handler
@@ -316,6 +316,7 @@ namespace SearchTextFilePro
             {
                 this.AskStartProcess(editSearchCriteriaForm.DisplayedSearchCriteria);
             }
+            editSearchCriteriaForm.Dispose();
         }
 
 
@@ -404,11 +405,13 @@ namespace SearchTextFilePro
             {
                 return;
             }
+            cmmf.MatchedFileEncoding = tag.FileEncoding;
             // If the match list grew while the dialog instance was being built, the searcher is
             // still appending to it. The dialog is then dropped rather than shown with a stale
             // count.
             if (tag.Matches.Count != matchesCount)
             {
+                cmmf.Dispose();
                 return;
             }            
             if (cmmf.ShowDialog(this) == DialogResult.OK)
@@ -430,6 +433,7 @@ namespace SearchTextFilePro
                         this.ResultItemRemoved(item);
                         this.GUIUpdateCheckResultsMenuStatus();
                         UIHelpers.GiveFeedback(String.Format(SearcherControllerFormStrings.strAllMatchesRemoved, tag.MatchedFileInfo.FullName), this.Text, this);
+                        cmmf.Dispose();
                         return;
                     }
 
@@ -444,6 +448,7 @@ namespace SearchTextFilePro
                     }
                 }
             }
+            cmmf.Dispose();
         }
 
 
@@ -455,6 +460,7 @@ namespace SearchTextFilePro
             Exception ex;
             if (ContentMatchesBrowserFormInstancer.TryCreateInstance(
                 tag.MatchedFileInfo,
+                tag.FileEncoding,
                 tag.Matches,
                 tag.Matches.Count,
                 _searcher.SearchCriteria.IsReplacementEnabled,
@@ -463,6 +469,7 @@ namespace SearchTextFilePro
                 out ex))
             {
                 browserForm.ShowDialog(this);
+                browserForm.Dispose();
             }
             else if (ex != null)
             {                
@@ -1049,8 +1056,8 @@ namespace SearchTextFilePro
 
         private void GUIShowInstantSpeed(TimeSpan deltaT)
         {            
-            // A negative interval gives no speed, and the baselines are kept.
-            if (deltaT.TotalSeconds >= 0)
+            // A zero or negative interval gives no speed, and the baselines are kept.
+            if (deltaT.TotalSeconds > 0)
             {
                 double speed;
                 string speedMessage;

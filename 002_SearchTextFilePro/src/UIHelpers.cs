@@ -975,6 +975,7 @@ namespace SearchTextFilePro
             {
                 textBox.Text = dlg.DisplayedText;
             }
+            dlg.Dispose();
         }
         #endregion
 
@@ -1121,6 +1122,7 @@ namespace SearchTextFilePro
                 if (chkCaseSensitive != null) chkCaseSensitive.Checked = dlg.CaseSensitive;
                 if (txtReplacement != null) txtReplacement.Text = dlg.ReplacementExpression;
             }
+            dlg.Dispose();
         }
         #endregion
 

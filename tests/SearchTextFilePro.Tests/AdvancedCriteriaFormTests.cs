@@ -151,6 +151,10 @@ namespace SearchTextFilePro.Tests
             // Not disposed: the main window never leaves the user preferences' event.
             SearcherControllerForm owner = MainWindow();
             owner.Show();
+            // A drop of data that gives no criteria leaves later drops welcome.
+            Call(owner, "SearcherControllerForm_DragDrop", owner, new DragEventArgs(new DataObject(DataFormats.Text, "text"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Call(owner, "SearcherControllerForm_DragEnter", owner, drop);
+            Assert.Equal(DragDropEffects.Copy, drop.Effect);
             Type editorType = null;
             using (Timer editorCloser = new Timer { Interval = 100 })
             {

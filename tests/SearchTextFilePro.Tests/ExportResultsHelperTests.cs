@@ -75,6 +75,17 @@ namespace SearchTextFilePro.Tests
             Assert.Equal(3, Regex.Matches(html, "<span class=\"Matched\"[^>]*>needle</span><span class=\"Replacement\"").Count);
             Assert.Equal(100, progress[progress.Count - 1]);
             Assert.DoesNotContain(progress, p => p > 100);
+
+            // A match found without a replacement expression has no replacement text to show.
+            helper = new ExportResultsHelper(ExportResultsFormat.MatchedFileHtmlStream) { MatchedFileName = result.MatchedFileInfo.FullName, Matches = new[] { new ContentMatchInfo(2, 0, "none", null, "none") }, ItemsToBeExported = 1 };
+            helper.Start();
+            Assert.Contains(">none</span>", helper.OutputHtmlStream.ReadToEnd());
+
+            // The browser's view reads the whole file in the encoding its search used.
+            File.WriteAllBytes(result.MatchedFileInfo.FullName, Encoding.GetEncoding(1252).GetBytes("caf\u00E9\nneedle\n"));
+            ContentMatchesBrowserFormInstancer instancer = new ContentMatchesBrowserFormInstancer(result.MatchedFileInfo.FullName, Encoding.GetEncoding(1252),
+                new[] { new ContentMatchInfo(2, 0, "needle", null, "needle") }, 1, false, null);
+            Assert.Contains(">caf\u00E9</span>", FormDriver.Get<TextReader>(instancer, "_htmlStream").ReadToEnd());
         }
     }
 }

@@ -258,9 +258,12 @@ namespace SearchTextFilePro.Tests
             Search();
             Item("one.txt").Selected = true;
             int shown = -1;
-            Click("Close", f => shown = Get<ListView>(f, "matchesListView").Items.Count);
+            Form dialog = null;
+            Click("Close", f => shown = Get<ListView>(dialog = f, "matchesListView").Items.Count);
             Call(_form, "ManageContentMatches", false);
             Assert.Equal(2, shown);
+            // The closed dialog no longer listens to the preferences.
+            Assert.DoesNotContain(((Delegate)typeof(UserPreferencesHelper).GetField("_userPreferencesChanged", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).GetInvocationList(), d => d.Target == dialog);
         }
 
         [Fact]
