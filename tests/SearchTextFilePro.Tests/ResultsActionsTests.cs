@@ -136,7 +136,6 @@ namespace SearchTextFilePro.Tests
         {
             ContentMatchesManagerForm.GroupBy groupBy = UserPreferencesHelper.GroupContentMatchesBy;
             UserPreferencesHelper.GroupContentMatchesBy = ContentMatchesManagerForm.GroupBy.MatchedText;
-            // Not disposed, as the main window above.
             ContentMatchesManagerForm form = new ContentMatchesManagerForm(false);
             ListView list = (ListView)form.Controls.Find("matchesListView", true)[0];
             ContentMatchInfo[] matches = { new ContentMatchInfo(1, 0, "Cat", null, "Cat cat"), new ContentMatchInfo(1, 4, "cat", null, "Cat cat") };
@@ -146,6 +145,7 @@ namespace SearchTextFilePro.Tests
                 Assert.Equal(caseSensitive, list.Items[0].Group != list.Items[1].Group);
             }
             UserPreferencesHelper.GroupContentMatchesBy = groupBy;
+            form.Dispose();
         }
     }
 }
