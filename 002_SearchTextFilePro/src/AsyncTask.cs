@@ -26,7 +26,7 @@ namespace SearchTextFilePro
 		public bool IsCompleted { get { return _isCompleted; } }
 		public int ErrorsCounter { get { return _errorsCounter; } }
 
-		protected void SetApartementState(ApartmentState apartmentState)
+		protected void SetApartmentState(ApartmentState apartmentState)
 		{
 			_apartmentState = apartmentState;
 		}
@@ -38,7 +38,7 @@ namespace SearchTextFilePro
 			// A fresh thread per run, since a started thread cannot be restarted.
 			_thread = new Thread(this.Start);
 			// The apartment state must be set before the thread starts; the default matches
-			// SetApartementState never having been called.
+			// SetApartmentState never having been called.
 			if (_thread.GetApartmentState() != _apartmentState)
 				_thread.SetApartmentState(_apartmentState);
 			_thread.Name = this.GetType().FullName + " AsyncThread";

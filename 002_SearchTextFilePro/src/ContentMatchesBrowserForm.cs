@@ -183,10 +183,10 @@ namespace SearchTextFilePro
             _currentMatchedTextSpan.ScrollIntoView(true);
 
             // scroll window that contains web browser content a bit above
-            AdjustWebBroswerScroll(-30);
+            AdjustWebBrowserScroll(-30);
         }
 
-        private void AdjustWebBroswerScroll(int offset)
+        private void AdjustWebBrowserScroll(int offset)
         {
             // to be called just after a "ScrollIntoView" call
 
@@ -195,11 +195,11 @@ namespace SearchTextFilePro
 
             // The same offset applies to both axes. With scrollTop 500 after ScrollIntoView, the
             // new scrollTop is 470, which leaves the match 30 pixels below the top.
-            AdjustWebBroswerScroll(doc, "Top", offset);
-            AdjustWebBroswerScroll(doc, "Left", offset);
+            AdjustWebBrowserScroll(doc, "Top", offset);
+            AdjustWebBrowserScroll(doc, "Left", offset);
         }
 
-        private static void AdjustWebBroswerScroll(object doc, string scroll, int offset)
+        private static void AdjustWebBrowserScroll(object doc, string scroll, int offset)
         {
             var strScroll = "scroll" + scroll;
             // Builds "scrollTop" or "scrollLeft" and reads it through late-bound COM property

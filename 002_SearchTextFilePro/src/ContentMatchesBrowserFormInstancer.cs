@@ -102,7 +102,7 @@ namespace SearchTextFilePro
             _owner = owner;
 
             // The browser control must run on a single-threaded apartment thread.
-            SetApartementState(ApartmentState.STA);
+            SetApartmentState(ApartmentState.STA);
 
             try
             {

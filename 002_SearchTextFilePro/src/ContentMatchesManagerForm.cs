@@ -765,7 +765,7 @@ namespace SearchTextFilePro {
                 matchesListView.EndUpdate();
 
                 // Grouping controls are shown only where list view groups are supported.
-                GUIVisibleUnvisibileShowGroupsControls(UIHelpers.AreListViewGroupSupported());
+                GUIVisibleUnvisibleShowGroupsControls(UIHelpers.AreListViewGroupSupported());
 
                 GUISetShowListViewGroups(UserPreferencesHelper.GroupContentMatches);
 
@@ -859,7 +859,7 @@ namespace SearchTextFilePro {
             menuItemShowWholeLine.Visible = (matchesListView.ShowGroups && groupBy == GroupBy.LineNumber);
         }
 
-        private void GUIVisibleUnvisibileShowGroupsControls(bool visible) {
+        private void GUIVisibleUnvisibleShowGroupsControls(bool visible) {
             // The separator only has something to separate when the edit button is also visible.
             toolStripSeparatorHideShowGroups.Visible = (visible && btnEditReplacementText.Visible);
             btnGroupResults.Visible = cmbGroupBy.Visible = menuItemShowWholeLine.Visible = visible;

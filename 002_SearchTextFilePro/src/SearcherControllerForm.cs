@@ -452,7 +452,7 @@ namespace SearchTextFilePro
         }
 
 
-        private void OpenContentMatchesBroswer()
+        private void OpenContentMatchesBrowser()
         {
             ListViewItem item = this.resultsListView.SelectedItems[0];
             ListViewItemTag tag = (ListViewItemTag)item.Tag;
@@ -771,14 +771,14 @@ namespace SearchTextFilePro
         {
             WriteLog(String.Format(SearcherControllerFormStrings.strCantOpenFileOrDirectory, e.ObjectPath, e.Exception.Message));
             string hint;
-            if (this.IsPathToolLongExceptionWithUNCPath(e.Exception, out hint))
+            if (this.IsPathTooLongExceptionWithUNCPath(e.Exception, out hint))
             {
                 WriteLog(hint);
             }
         }
 
 
-        private bool IsPathToolLongExceptionWithUNCPath(Exception ex, out string hint)
+        private bool IsPathTooLongExceptionWithUNCPath(Exception ex, out string hint)
         {
             hint = null;
             // The hint is only produced for PathTooLongException.
@@ -887,12 +887,12 @@ namespace SearchTextFilePro
         {
             this.ClearLog();
 
-            GUIEnableDiasableEditSearchCriteria(true);
-            GUIEnableDiasableStartSearcher(false);
+            GUIEnableDisableEditSearchCriteria(true);
+            GUIEnableDisableStartSearcher(false);
             GUIEnableDisableAbortProcess(false);
-            GUIVisibleUnvisibileShowGroupsControls(false);
-            GUIVisibileUnvisibleItemsActionsButtons(false);
-            GUIEnableDiasableReset(false);
+            GUIVisibleUnvisibleShowGroupsControls(false);
+            GUIVisibleUnvisibleItemsActionsButtons(false);
+            GUIEnableDisableReset(false);
             this.statusStripProcessRunning.Visible = false;
             this.statusStrip.Visible = false;
             this.mainMenuItemResults.Visible = false;
@@ -913,21 +913,21 @@ namespace SearchTextFilePro
         }
 
 
-        private void GUIEnableDiasableReset(bool enable)
+        private void GUIEnableDisableReset(bool enable)
         {
             this.mainMenuItemReset.Enabled = enable;
             this.btnResetSearchCriteria.Enabled = enable;
             this.mainMenuItemSaveSearchCriteria.Enabled = enable;
         }
 
-        private void GUIEnableDiasableEditSearchCriteria(bool enable)
+        private void GUIEnableDisableEditSearchCriteria(bool enable)
         {
             this.mainMenuItemEditSearchCriteria.Enabled = enable;
             this.btnEditSearchCriteria.Enabled = enable;
             this.mainMenuItemOpenSearchCriteria.Enabled = enable;
         }
 
-        private void GUIEnableDiasableStartSearcher(bool enable)
+        private void GUIEnableDisableStartSearcher(bool enable)
         {
             this.mainMenuItemStartProcess.Enabled = enable;
             this.btnStartProcess.Enabled = enable;
@@ -939,13 +939,13 @@ namespace SearchTextFilePro
             this.btnAbortProcess.Enabled = enable;
         }
 
-        private void GUIVisibleUnvisibileShowGroupsControls(bool visible)
+        private void GUIVisibleUnvisibleShowGroupsControls(bool visible)
         {
             this.toolStripSeparatorHideShowGroups.Visible = visible;
             this.btnGroupResults.Visible = visible;
         }
 
-        private void GUIVisibileUnvisibleItemsActionsButtons(bool visible)
+        private void GUIVisibleUnvisibleItemsActionsButtons(bool visible)
         {
             // The details button applies only to content searches without replacement. The edit
             // button applies only when replacement is enabled. Both also require at least one
@@ -962,8 +962,8 @@ namespace SearchTextFilePro
             this._currentSearchCriteria = searchCriteria;
             this.GUIInit();
             this.lblHint.Text = SearcherControllerFormStrings.strStartProcessHint;
-            this.GUIEnableDiasableReset(true);
-            this.GUIEnableDiasableStartSearcher(true);
+            this.GUIEnableDisableReset(true);
+            this.GUIEnableDisableStartSearcher(true);
             this.mainMenuItemShowSearchCriteriaSummary.Enabled = true;
             // The folders-matched counter is only meaningful when folder name filters exist.
             this.lblFoldersMatchedCounter.Visible = searchCriteria.FolderNameFilters.Count > 0;
@@ -1002,12 +1002,12 @@ namespace SearchTextFilePro
         {
             ClearLog();
             ClearResults();
-            GUIEnableDiasableStartSearcher(false);
-            GUIEnableDiasableEditSearchCriteria(false);
+            GUIEnableDisableStartSearcher(false);
+            GUIEnableDisableEditSearchCriteria(false);
             GUIEnableDisableAbortProcess(true);
-            GUIEnableDiasableReset(false);            
+            GUIEnableDisableReset(false);            
             this.mainMenuItemActions.Visible = false;
-            GUIVisibleUnvisibileShowGroupsControls(UIHelpers.AreListViewGroupSupported());
+            GUIVisibleUnvisibleShowGroupsControls(UIHelpers.AreListViewGroupSupported());
             this.statusStripProcessRunning.Visible = true;
             this.lblCurrentPath.Text = String.Format("({0}...)", GlobalStrings.strProcessStarted);
             this.statusStrip.Visible = true;
@@ -1103,7 +1103,7 @@ namespace SearchTextFilePro
             int checkedItemsCount, uncheckedItemsCount;
             int selectedItemsCount = this.resultsListView.SelectedItems.Count;
             UIHelpers.UpdateCheckMenuItemsStatus(this.resultsListView, this.mainMenuItemCheckAllResults, this.mainMenuItemUncheckAllResults, this.mainMenuItemInvertResultsCheckState, this.mainMenuItemSelectAllCheckedResults, this.mainMenuItemRemoveCheckedResults, out checkedItemsCount, out uncheckedItemsCount);
-            GUIVisibileUnvisibleItemsActionsButtons(checkedItemsCount > 0);
+            GUIVisibleUnvisibleItemsActionsButtons(checkedItemsCount > 0);
             this.mainMenuItemRemoveCheckedResults.Enabled = uncheckedItemsCount > 0;
             // The item in _currentListViewItem is the one the searcher is still adding matches to.
             // Its match list is not final, so the per-item match commands stay disabled for it.
@@ -1122,10 +1122,10 @@ namespace SearchTextFilePro
             timeElapsedTimer.Stop();
             this.statusStripProcessRunning.Visible = false;
             this.GUIUpdateStatusStrip();
-            GUIEnableDiasableEditSearchCriteria(true);            
-            GUIEnableDiasableStartSearcher(true);
+            GUIEnableDisableEditSearchCriteria(true);            
+            GUIEnableDisableStartSearcher(true);
             GUIEnableDisableAbortProcess(false);
-            GUIEnableDiasableReset(true);
+            GUIEnableDisableReset(true);
             this.GUIUpdateCheckResultsMenuStatus();
             // After completion, the Actions menu depends on whether any results remain. This
             // overrides the checked-items rule applied just above.
@@ -1442,7 +1442,7 @@ namespace SearchTextFilePro
 
 		private void resultsMenuItemBrowseContentMatches_Click(object sender, EventArgs e)
 		{
-			this.OpenContentMatchesBroswer();
+			this.OpenContentMatchesBrowser();
 		}
 
 
@@ -1598,7 +1598,7 @@ namespace SearchTextFilePro
 
 		private void mainMenuItemBrowseContentMatches_Click(object sender, EventArgs e)
 		{
-			this.OpenContentMatchesBroswer();
+			this.OpenContentMatchesBrowser();
 		}
 
 

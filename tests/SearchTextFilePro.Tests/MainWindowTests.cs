@@ -273,7 +273,7 @@ namespace SearchTextFilePro.Tests
             Item("one.txt").Selected = true;
             string shown = null;
             Close<ContentMatchesBrowserForm>(f => shown = Get<TextBox>(f, "txtFileName").Text);
-            Call(_form, "OpenContentMatchesBroswer");
+            Call(_form, "OpenContentMatchesBrowser");
             Assert.Equal(Path.Combine(_root, "docs", "one.txt"), shown);
         }
 
