@@ -350,13 +350,13 @@ namespace SearchTextFilePro
         }
 
         /// <summary>
-        /// The parameter shadows the field. A value of -1 (no match visited) gives an empty box.
+        /// A value of -1 (no match visited) gives an empty box.
         /// </summary>
-        private void UpdateMatchIndexTextBox(int _currentMatchIndex)
+        private void UpdateMatchIndexTextBox(int matchIndex)
         {
-            txtMatchIndex.Text =    _currentMatchIndex < 0 ? 
+            txtMatchIndex.Text =    matchIndex < 0 ? 
                                         string.Empty : 
-                                        (_currentMatchIndex  + 1).ToString();
+                                        (matchIndex  + 1).ToString();
         }
 
         private void txtMatchIndex_KeyDown(object sender, KeyEventArgs e)

@@ -716,7 +716,7 @@ namespace SearchTextFilePro {
 
         #region Public methods
 
-        /// <summary>Specify the displayed filename and the <see cref="T:ContentMatchesResultsCache.ContentMatchInfo"/> list</summary>
+        /// <summary>Specify the displayed filename and the <see cref="ContentMatchInfo"/> list</summary>
         public void SetDisplayedMatches(string filename, IEnumerable<ContentMatchInfo> matches, bool showReplacementTexts, bool contentPatternCaseSensitive,
             ContentMatchesManagerFormInstancer.ItemAddedHandler onItemAdded,
             ContentMatchesManagerFormInstancer.PollCancelPendingHandler pollCancelPending) {

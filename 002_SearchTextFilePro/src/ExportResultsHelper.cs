@@ -169,11 +169,11 @@ namespace SearchTextFilePro
                 // XML and HTML are written as UTF-8 to match the XmlTextWriter/XSLT output. TXT
                 // and CSV use the system ANSI code page so spreadsheet tools open them with the
                 // local default.
-                Encoding encD = Encoding.Default;
+                Encoding encoding = Encoding.Default;
                 if (_format == ExportResultsFormat.Xml || _format == ExportResultsFormat.MatchedFileXml || _format == ExportResultsFormat.Html)
-                    encD = Encoding.UTF8;
+                    encoding = Encoding.UTF8;
 
-                using (_outputStream = new StreamWriter(_outputFileName, false, encD))
+                using (_outputStream = new StreamWriter(_outputFileName, false, encoding))
                 {
                     // Errors from the writers are stored in Error rather than thrown, so the
                     // caller must check Error after the task completes. A failure to create the

@@ -633,7 +633,7 @@ namespace SearchTextFilePro
                 }
                 ListViewItem item = new ListViewItem(new string[this.resultsListView.Columns.Count]);
                 item.Group = group;
-                // The index is 1-based and stored as text. GetMatchIndex parses it back for
+                // The index is 1-based and stored as text. GetResultIndex parses it back for
                 // sorting. The third file found gets "3".
                 item.SubItems[this.columnHeaderResultIndex.Index].Text = System.Convert.ToString(this.resultsListView.Items.Count + 1);
                 item.SubItems[this.columnHeaderFileName.Index].Text = e.FileInfo.Name;
@@ -1708,15 +1708,15 @@ namespace SearchTextFilePro
         private void mainMenuCheckForUpdates_Click(object sender, EventArgs e)
         {
             string newVersion;
-            string newVersionReleaseDate;
-            string newVersionDownloadPageURL;
+            string newVersionDownloadUrl;
+            string newVersionDownloadUrl64Bit;
             bool success;
             using (CursorHelper.Set(Cursors.WaitCursor, this))
             {
                 // "true" requests the update check now, regardless of schedule.
-                success = Program.CheckNewVersionIfScheduled(out newVersion, out newVersionReleaseDate, out newVersionDownloadPageURL, true);
+                success = Program.CheckNewVersionIfScheduled(out newVersion, out newVersionDownloadUrl, out newVersionDownloadUrl64Bit, true);
             }
-            Program.ManageNewVersionVerifierResult(success, newVersion, newVersionReleaseDate, newVersionDownloadPageURL, SearcherControllerFormStrings.strProgramIsUpToDate, this);                        
+            Program.ManageNewVersionVerifierResult(success, newVersion, newVersionDownloadUrl, newVersionDownloadUrl64Bit, SearcherControllerFormStrings.strProgramIsUpToDate, this);                        
             this.GUIUpdateWindowsTitleAndRegistrationMenuVisibility();            
         }
 
@@ -1934,7 +1934,7 @@ namespace SearchTextFilePro
 					case SortByOption.ResultIndex:
 						// Subtraction is enough here because result indices are small positive
 						// numbers.
-						result = GetMatchIndex(item1) - GetMatchIndex(item2);                        
+						result = GetResultIndex(item1) - GetResultIndex(item2);                        
 						break;
 					case SortByOption.FolderName:
                         result = CompareSequence(folderNameResult, fileNameResult);
@@ -1978,7 +1978,7 @@ namespace SearchTextFilePro
 			}
 
 
-			private int GetMatchIndex(ListViewItem listViewItem)
+			private int GetResultIndex(ListViewItem listViewItem)
 			{
 				// This throws if the index cell is not a number. Every item built in
 				// _searcher_FileMatchFound gets a numeric index.
