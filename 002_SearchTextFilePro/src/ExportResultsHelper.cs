@@ -411,16 +411,14 @@ namespace SearchTextFilePro
             arguments.AddParam("noLabel", string.Empty, GlobalStrings.strNo);
             // Passes both the code and the localized description for every enum member so the
             // style sheet can map values found in the XML to display text.
-            foreach (int val in Enum.GetValues(typeof(PatternType)))
+            foreach (PatternType t in Enum.GetValues(typeof(PatternType)))
             {
-                PatternType t = (PatternType)val;
                 string code = t.ToString();
                 arguments.AddParam("patternType" + code, string.Empty, code);
                 arguments.AddParam("patternTypeDescription" + code, string.Empty, UIHelpers.DecodeEnum(t));
             }
-            foreach (int val in Enum.GetValues(typeof(NameFilterBehaviour)))
+            foreach (NameFilterBehaviour t in Enum.GetValues(typeof(NameFilterBehaviour)))
             {
-                NameFilterBehaviour t = (NameFilterBehaviour)val;
                 string code = t.ToString();
                 arguments.AddParam("nameFilterBehaviour" + code, string.Empty, code);
                 arguments.AddParam("nameFilterBehaviourDescription" + code, string.Empty, UIHelpers.DecodeEnum(t));
@@ -654,8 +652,8 @@ namespace SearchTextFilePro
         {
             // When a match starts at or before currentPosition, such as an overlap or adjacency,
             // no gap chunk is written.
-            if (currentPosition < (mi.StartPosition)) WriteChunkText(xmlWriter, XmlTextChunkTypeAttributeType.Unmatched,
-                currentLine.Substring(currentPosition, (mi.StartPosition) - currentPosition), mi.LineNumber, currentPosition);
+            if (currentPosition < mi.StartPosition) WriteChunkText(xmlWriter, XmlTextChunkTypeAttributeType.Unmatched,
+                currentLine.Substring(currentPosition, mi.StartPosition - currentPosition), mi.LineNumber, currentPosition);
             WriteChunkText(xmlWriter, XmlTextChunkTypeAttributeType.Matched, mi.MatchedText,
                 mi.LineNumber, mi.StartPosition);
 
@@ -665,7 +663,7 @@ namespace SearchTextFilePro
                 WriteChunkText(xmlWriter, XmlTextChunkTypeAttributeType.Replacement, mi.ReplacementText,
                     mi.LineNumber, mi.StartPosition);
 
-            currentPosition = (mi.StartPosition) + mi.MatchedText.Length;
+            currentPosition = mi.StartPosition + mi.MatchedText.Length;
         }
 
         private static void WriteChunkText(XmlWriter xmlWriter, XmlTextChunkTypeAttributeType chunkType, string text, int lineNumber, int startPosition)

@@ -299,7 +299,7 @@ namespace SearchTextFilePro
 				// The dialog is opened from a one-shot timer 100 ms later, so the DragDrop handler
 				// returns first instead of holding the drag inside a modal dialog. The timer stops
 				// itself on its first tick, so the criteria are edited only once.
-				t.Tick += (System.EventHandler)((object s, EventArgs e2) => { t.Stop(); this.EditDraggedSearchCriteria(searchCriteria); });
+				t.Tick += (object s, EventArgs e2) => { t.Stop(); this.EditDraggedSearchCriteria(searchCriteria); };
 				t.Interval = 100;
 				t.Start();
 			}            
@@ -735,7 +735,7 @@ namespace SearchTextFilePro
                     // Bytes per second are divided by 1024 to give KB/s. If that reaches 1024, the
                     // value is divided again to give MB/s. For example, 5,242,880 bytes in 2 s is
                     // 2560 KB/s, which is shown as 2.5 MB/s.
-                    averageSpeed = (double)this._searcher.TotalBytesSearchedCounter / this._searcher.Duration.Value.TotalSeconds / 1024;
+                    averageSpeed = this._searcher.TotalBytesSearchedCounter / this._searcher.Duration.Value.TotalSeconds / 1024;
                     if (averageSpeed < 1024)
                     {
                         averageSpeedMessage = SearcherControllerFormStrings.strAvgSpeedKBytesSearchedPerSecond;
@@ -750,7 +750,7 @@ namespace SearchTextFilePro
                 {
                     // The files-per-second rate is rounded to a whole number. For example, 300
                     // files in 4 s gives 75.
-                    averageSpeed = Math.Round((double)this._searcher.FilesScannedCounter / this._searcher.Duration.Value.TotalSeconds);
+                    averageSpeed = Math.Round(this._searcher.FilesScannedCounter / this._searcher.Duration.Value.TotalSeconds);
                     averageSpeedMessage = SearcherControllerFormStrings.strAvgSpeedFilesScannedPerSecond;
                 }
                 WriteLog(String.Format(averageSpeedMessage, averageSpeed));
@@ -1067,7 +1067,7 @@ namespace SearchTextFilePro
                     // The instant speed uses only what was searched since the previous status
                     // update. With the 1000 ms timer this is roughly the last second. For example,
                     // 3,145,728 more bytes over 1 s is 3072 KB/s, shown as 3 MB/s.
-                    speed = (double)(this._searcher.TotalBytesSearchedCounter - this._lastTotalBytesSearchedCounter) / deltaT.TotalSeconds / 1024;
+                    speed = (this._searcher.TotalBytesSearchedCounter - this._lastTotalBytesSearchedCounter) / deltaT.TotalSeconds / 1024;
                     if (speed < 1024)
                     {
                         speedMessage = SearcherControllerFormStrings.strStatusLabelSpeedKBytesSearchedPerSecond;
@@ -1080,7 +1080,7 @@ namespace SearchTextFilePro
                 }
                 else
                 {
-                    speed = Math.Round((double)(this._searcher.FilesScannedCounter - this._lastFilesScannedCounter) / deltaT.TotalSeconds);
+                    speed = Math.Round((this._searcher.FilesScannedCounter - this._lastFilesScannedCounter) / deltaT.TotalSeconds);
                     speedMessage = SearcherControllerFormStrings.strStatusLabelSpeedFilesScannedPerSecond;
                 }                
                 this.lblSpeed.Text = String.Format(speedMessage, speed);
