@@ -27,7 +27,7 @@ namespace SearchTextFilePro
 
             private static bool ReadMatchMultiLineFromXml(XmlNode xmlNode)
             {
-                return ReadBoolFromXml(xmlNode, XmlMatchEngineBehaviorElementName);
+                return ReadBoolFromXml(xmlNode, XmlMatchMultiLineElementName);
             }
 
         #endregion

@@ -32,7 +32,7 @@ namespace SearchTextFilePro
             /// </summary>
             private const string XmlCaseSensitiveElementName = "content_case_sensitive";
             private const string XmlEntireWordsOnlyElementName = "entire_words_only";
-            private const string XmlMatchEngineBehaviorElementName = "match_multi_line";
+            private const string XmlMatchMultiLineElementName = "match_multi_line";
             private const string XmlUseGrepInputRegexElementName = "use_grep_input_regex";
 
         #endregion
@@ -124,7 +124,7 @@ namespace SearchTextFilePro
                 // bool.ToString writes "True" or "False".
                 xmlWriter.WriteElementString(XmlCaseSensitiveElementName, _caseSensitive.ToString());
                 xmlWriter.WriteElementString(XmlEntireWordsOnlyElementName, _entireWordsOnly.ToString());
-                xmlWriter.WriteElementString(XmlMatchEngineBehaviorElementName, _matchMultiLine.ToString());
+                xmlWriter.WriteElementString(XmlMatchMultiLineElementName, _matchMultiLine.ToString());
                 // All patterns are wrapped in a single patterns element, which is the layout the
                 // XmlNode constructor reads back.
                 xmlWriter.WriteStartElement(XmlPatternListElementName);
@@ -251,8 +251,7 @@ namespace SearchTextFilePro
                 other._patterns.Sort();
                 for(int i=0;i<_patterns.Count;i++)
                 {
-                    Pattern a = _patterns[i], z = other._patterns[i];
-                    int r = a.CompareTo(z);
+                    int r = _patterns[i].CompareTo(other._patterns[i]);
                     if (0 != r)
                         return r;
                 }

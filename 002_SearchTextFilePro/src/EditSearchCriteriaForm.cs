@@ -545,7 +545,7 @@ namespace SearchTextFilePro
 				return;
 			}
 
-			DisplayedSearchCriteria = searchCriteria.ConvertoToSimple();
+			DisplayedSearchCriteria = searchCriteria.ConvertToSimple();
 		}
 
 		//*********************************************************************
@@ -565,7 +565,7 @@ namespace SearchTextFilePro
 				return;
 			}
 
-			DisplayedSearchCriteria = searchCriteria.ConvertoToAdvanced();
+			DisplayedSearchCriteria = searchCriteria.ConvertToAdvanced();
 		}
 
 		//*********************************************************************

@@ -86,7 +86,7 @@ namespace SearchTextFilePro
                             // The Regex is built only to test that the expression parses and is
                             // then discarded. A null expression also lands in the catch, through
                             // ArgumentNullException.
-                            Regex r = new Regex(expression);
+                            new Regex(expression);
                         }
                         catch (Exception ex)
                         {

@@ -310,10 +310,10 @@ namespace SearchTextFilePro
             /// <summary>
             /// Tells whether the simple mode form can show these criteria unchanged
             /// </summary>
-            /// <returns>True if <see cref="ConvertoToSimple"/> loses nothing but the mode</returns>
+            /// <returns>True if <see cref="ConvertToSimple"/> loses nothing but the mode</returns>
             public bool IsSimpleableWithoutLoss()
             {
-                SearchCriteria simpleSearchCriteria = ConvertoToSimple();
+                SearchCriteria simpleSearchCriteria = ConvertToSimple();
                 simpleSearchCriteria._advancedMode = _advancedMode;
                 return Equals(simpleSearchCriteria);
             }
@@ -324,7 +324,7 @@ namespace SearchTextFilePro
             /// expression as exact text, and defaults for everything the form has no control for
             /// </summary>
             /// <returns>New simple mode criteria</returns>
-            public SearchCriteria ConvertoToSimple()
+            public SearchCriteria ConvertToSimple()
             {
                 SearchCriteria simpleSearchCriteria = new SearchCriteria(false);
                 if (_pathsToSearch.Count > 0 && !string.IsNullOrWhiteSpace(_pathsToSearch[0]))
@@ -352,7 +352,7 @@ namespace SearchTextFilePro
             /// Gets a copy of the criteria in advanced mode
             /// </summary>
             /// <returns>New advanced mode criteria</returns>
-            public SearchCriteria ConvertoToAdvanced()
+            public SearchCriteria ConvertToAdvanced()
             {
                 SearchCriteria advancedSearchCriteria = DeepCopy();
                 advancedSearchCriteria._advancedMode = true;

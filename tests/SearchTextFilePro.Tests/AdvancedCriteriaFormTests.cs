@@ -72,7 +72,7 @@ namespace SearchTextFilePro.Tests
                 host.Show();
                 Assert.Empty(Answering(DialogResult.Cancel, () => Call(host, "SwitchMode")));
                 Assert.IsType<EditSearchCriteriaAdvancedForm>(Get<Panel>(host, "panelEditSearchCriteriaFormContainer").Controls[0]);
-                Assert.Equal(simple.ConvertoToAdvanced(), host.DisplayedSearchCriteria);
+                Assert.Equal(simple.ConvertToAdvanced(), host.DisplayedSearchCriteria);
 
                 Assert.Empty(Answering(DialogResult.Cancel, () => Call(host, "SwitchMode")));
                 Assert.Equal(simple, host.DisplayedSearchCriteria);
@@ -85,7 +85,7 @@ namespace SearchTextFilePro.Tests
                 Assert.Equal(full, host.DisplayedSearchCriteria);
                 Assert.Equal(EditSearchCriteriaFormStrings.strAdvancedModeCaption, mode.SelectedItem);
                 Assert.Single(Answering(DialogResult.OK, () => mode.SelectedItem = EditSearchCriteriaFormStrings.strSimpleModeCaption));
-                Assert.Equal(full.ConvertoToSimple(), host.DisplayedSearchCriteria);
+                Assert.Equal(full.ConvertToSimple(), host.DisplayedSearchCriteria);
             }
         }
 

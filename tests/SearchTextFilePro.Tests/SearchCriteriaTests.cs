@@ -83,7 +83,7 @@ namespace SearchTextFilePro.Tests
         }
 
         [Fact]
-        public void SimpleFormShowsWhatConvertoToSimpleGives()
+        public void SimpleFormShowsWhatConvertToSimpleGives()
         {
             SearchCriteria simpleable = new SearchCriteria(true);
             simpleable.PathsToSearch.Add("/tmp");
@@ -101,8 +101,8 @@ namespace SearchTextFilePro.Tests
                 {
                     form.DisplayedSearchCriteria = criteria;
                     SearchCriteria shown = form.DisplayedSearchCriteria;
-                    Assert.Equal(criteria.ConvertoToSimple(), shown);
-                    Assert.Equal(criteria.IsSimpleableWithoutLoss(), shown.ConvertoToAdvanced().Equals(criteria));
+                    Assert.Equal(criteria.ConvertToSimple(), shown);
+                    Assert.Equal(criteria.IsSimpleableWithoutLoss(), shown.ConvertToAdvanced().Equals(criteria));
                 }
             }
             Assert.True(simpleable.IsSimpleableWithoutLoss());
