@@ -143,7 +143,7 @@ namespace SearchTextFilePro
             return string.Format("{0}{1}", _pattern.GetHashCode().ToString(), _behaviour).GetHashCode();
         }
 
-        #region IComparable<FileNameFilter> Members
+        #region IComparable<NameFilter> Members
 
         /// <summary>
         /// Returns 0 if all values are identical, nonzero otherwise

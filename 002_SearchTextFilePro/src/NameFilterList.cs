@@ -190,7 +190,7 @@ namespace SearchTextFilePro
 
         #endregion
 
-        #region IComparable<NameFilterContainer> Members
+        #region IComparable<NameFilterList> Members
 
             /// <summary>
             /// Returns 0 if all values are identical, nonzero otherwise

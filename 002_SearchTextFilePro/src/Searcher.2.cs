@@ -27,7 +27,7 @@ namespace SearchTextFilePro
     public delegate void CantSearchFileHandler(Searcher sender, CantSearchFileEventArgs e);
 
     /// <summary>
-    /// Handles the <see cref="FileSystemObjectException"/> event.
+    /// Handles the <see cref="Searcher.CantOpenDirectory"/> and <see cref="Searcher.CantOpenFile"/> events.
     /// </summary>
     public delegate void FileSystemObjectExceptionHandler(Searcher sender, FileSystemObjectExceptionEventArgs e);
 
