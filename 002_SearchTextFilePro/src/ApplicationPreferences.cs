@@ -53,9 +53,9 @@ namespace SearchTextFilePro
         public static ApplicationPreferences Instance;
 
         /// <summary>
-        /// Langague preference
+        /// Language preference
         /// </summary>
-        public CommonEnumsAndStructs.Langague Langague;
+        public CommonEnumsAndStructs.Language Language;
 
         /// <summary>
         /// Add or replace leading path with...

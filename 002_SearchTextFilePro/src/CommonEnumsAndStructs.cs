@@ -8,7 +8,7 @@ namespace SearchTextFilePro
         /// <summary>
         /// User interface language
         /// </summary>
-        public enum Langague
+        public enum Language
         {
         }
     }

@@ -75,7 +75,7 @@ namespace SearchTextFilePro
 
         #endregion
 
-        public IEnumerable<ToolStrip> EnumerateToolsStrips()
+        public IEnumerable<ToolStrip> EnumerateToolStrips()
         {
             yield return toolStrip;
         }

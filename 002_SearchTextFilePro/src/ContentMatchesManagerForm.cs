@@ -666,7 +666,7 @@ namespace SearchTextFilePro {
 
         #region IHasToolStrip implementation
 
-        public IEnumerable<ToolStrip> EnumerateToolsStrips() {
+        public IEnumerable<ToolStrip> EnumerateToolStrips() {
             yield return resultsToolStrip;
         }
 

@@ -8,6 +8,6 @@ namespace SearchTextFilePro
     /// </summary>
     public interface IHasToolStrip
     {
-        IEnumerable<ToolStrip> EnumerateToolsStrips();
+        IEnumerable<ToolStrip> EnumerateToolStrips();
     }
 }

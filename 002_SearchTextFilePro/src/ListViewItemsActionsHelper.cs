@@ -38,8 +38,8 @@ namespace SearchTextFilePro
 			}
 			else
 			{
-				int items = _listView.Items.Count;
-				for (int i = 0; i < items && !CancelPending; i++)
+				int itemCount = _listView.Items.Count;
+				for (int i = 0; i < itemCount && !CancelPending; i++)
 				{
 					ListViewItem item = _listView.Items[i];
 					switch (_action)
@@ -57,7 +57,7 @@ namespace SearchTextFilePro
 					if (_onItemAction != null)
 						_onItemAction(item);
 					// Example: item 50 of 200 reports 25 percent.
-					OnAsyncTaskProgressChanged((int)(100.0f * (i + 1) / items));
+					OnAsyncTaskProgressChanged((int)(100.0f * (i + 1) / itemCount));
 				}
 			}
 

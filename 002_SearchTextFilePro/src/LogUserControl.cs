@@ -14,7 +14,7 @@ namespace SearchTextFilePro
             InitializeComponent();
         }
 
-        public IEnumerable<ToolStrip> EnumerateToolsStrips()
+        public IEnumerable<ToolStrip> EnumerateToolStrips()
         {
             yield return this.logToolStrip;
         }

@@ -99,11 +99,11 @@ namespace SearchTextFilePro
         }
 
 
-        public IEnumerable<ToolStrip> EnumerateToolsStrips()
+        public IEnumerable<ToolStrip> EnumerateToolStrips()
         {
             yield return this.mainToolStrip;
             // The main strip comes first, followed by those of the log control.
-            foreach (ToolStrip toolStrip in this.logUserControl.EnumerateToolsStrips())
+            foreach (ToolStrip toolStrip in this.logUserControl.EnumerateToolStrips())
             {
                 yield return toolStrip;
             }

@@ -222,7 +222,7 @@ namespace SearchTextFilePro
         /// <param name="showLabels">True to display labels, otherwise False.</param>
         public static void HideShowButtonsLabels(IHasToolStrip control, bool showLabels)
         {
-            foreach( ToolStrip toolStrip in control.EnumerateToolsStrips())
+            foreach( ToolStrip toolStrip in control.EnumerateToolStrips())
             {
                 HideShowButtonsLabelsInternal(toolStrip, showLabels);
             }

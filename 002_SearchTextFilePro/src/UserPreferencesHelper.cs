@@ -39,7 +39,7 @@ namespace SearchTextFilePro
         // NEXT_SCHEDULED_CHECK_FOR_UPDATES_ATTEMPT
         public const string NextScheduledCheckForUpdatesAttempt_Name = "nextScheduledCheckForUpdatesAttempt";
 
-        private static Encoding UserPreferencesFileNameEncoding = Encoding.UTF8;
+        private static Encoding UserPreferencesFileEncoding = Encoding.UTF8;
         private static Object _criticalSection = new Object();
         private static UserPreferencesChangedHandler _userPreferencesChanged;
         private static bool? _userPreferencesFileCorrupted = null;
@@ -92,7 +92,7 @@ namespace SearchTextFilePro
             get
             {
                 // Getters never create the file; without one they return the default.
-                return TryGetInstance() ? _instance._showButtonLabels : true;
+                return TryGetInstance() ? _instance._showButtonLabels : ShowButtonLabels_DefaultValue;
             }
             set
             {
@@ -111,7 +111,7 @@ namespace SearchTextFilePro
         {
             get
             {
-                return TryGetInstance() ? _instance._groupResults : true;
+                return TryGetInstance() ? _instance._groupResults : GroupResults_DefaultValue;
             }
             set
             {
@@ -260,7 +260,7 @@ namespace SearchTextFilePro
         {
             lock (_criticalSection)
             {
-                using (StreamWriter sw = IsolatedStorageHelper.CreateStreamWriter(UserPreferencesFileName, UserPreferencesFileNameEncoding, IsolatedStorageHelper.Store.User))
+                using (StreamWriter sw = IsolatedStorageHelper.CreateStreamWriter(UserPreferencesFileName, UserPreferencesFileEncoding, IsolatedStorageHelper.Store.User))
                 {
                     sw.WriteLine("{0}={1}", ShowButtonLabels_Name, _showButtonLabels);
                     sw.WriteLine("{0}={1}", GroupResults_Name, _groupResults);
@@ -280,7 +280,7 @@ namespace SearchTextFilePro
             key = value = null;
             // The key is everything before the first '='; the value may contain further '='
             // characters or be empty.
-            Match m = Regex.Match(line, string.Format(@"^(?<key>[^=]+)=(?<value>.*)$", ShowButtonLabels_Name), RegexOptions.IgnoreCase);
+            Match m = Regex.Match(line, @"^(?<key>[^=]+)=(?<value>.*)$", RegexOptions.IgnoreCase);
             if (!m.Success)
                 return false;
 
@@ -319,7 +319,7 @@ namespace SearchTextFilePro
             if ((_instance == null) && IsolatedStorageHelper.Exists(UserPreferencesFileName, IsolatedStorageHelper.Store.User))
                 lock (_criticalSection)
                     if (_instance == null)
-                        using (StreamReader sr = IsolatedStorageHelper.CreateStreamReader(UserPreferencesFileName, UserPreferencesFileNameEncoding, IsolatedStorageHelper.Store.User))
+                        using (StreamReader sr = IsolatedStorageHelper.CreateStreamReader(UserPreferencesFileName, UserPreferencesFileEncoding, IsolatedStorageHelper.Store.User))
                         {
                             _instance = new UserPreferencesHelper(sr);
                             sr.Close();
