@@ -798,9 +798,9 @@ namespace SearchTextFilePro
 					}
 				}
 			}
-			catch (Exception exception2)
+			catch (Exception ex)
 			{
-				exception = exception2;
+				exception = ex;
 			}
 
 			UIHelpers.ShowErrorMessageBox(

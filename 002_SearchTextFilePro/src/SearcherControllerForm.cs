@@ -714,7 +714,7 @@ namespace SearchTextFilePro
             this.Activate();
             this.GUIUpdateOnProcessCompleted();
             List<string> runStatsMessages;
-            bool successfulCompletion = UIHelpers.HasTaskSuccesfullyCompleted(sender, e, out runStatsMessages);
+            bool successfulCompletion = UIHelpers.HasTaskSuccessfullyCompleted(sender, e, out runStatsMessages);
             foreach (string resultMessage in runStatsMessages)
             {
                 WriteLog(resultMessage);

@@ -164,9 +164,7 @@ namespace SearchTextFilePro
             // PatternType.RegularExpression gives "strPatternTypeRegularExpression". A matching
             // resource string must exist for every member shown.
             string resKey = string.Format("str{0}{1}", type.Name, enumItem.ToString());
-            string resStr = Resources.Manager.GetResourceString(resKey);
-
-            return resStr;
+            return Resources.Manager.GetResourceString(resKey);
         }
         #endregion
 
@@ -881,7 +879,7 @@ namespace SearchTextFilePro
         #endregion
 
         #region Task completion
-        public static bool HasTaskSuccesfullyCompleted(AsyncTask task, AsyncTaskCompletedEventArgs e, out List<String> messages)
+        public static bool HasTaskSuccessfullyCompleted(AsyncTask task, AsyncTaskCompletedEventArgs e, out List<String> messages)
         {
             messages = new List<String>();
             // Success needs all three: no cancel, no exception and no errors counted by the task.
@@ -913,7 +911,7 @@ namespace SearchTextFilePro
             AsyncTaskControllerForm form = new AsyncTaskControllerForm(task, GlobalStrings.strOperationInProgress, caption, true);
             form.ShowDialog(owner);
             List<string> messages;
-            bool successfulCompletion = HasTaskSuccesfullyCompleted(task, form.AsyncTaskCompletedEventArgs, out messages);
+            bool successfulCompletion = HasTaskSuccessfullyCompleted(task, form.AsyncTaskCompletedEventArgs, out messages);
             messages.AddRange(failures);
             string finalMessage = String.Join(Environment.NewLine, messages.ToArray());
             if (!successfulCompletion)
